@@ -1,0 +1,22 @@
+using Bravatec.Core.Enums;
+using System.Net;
+
+namespace Bravatec.Core.Exceptions.Api.RestauranTrak
+{
+    /// <summary>
+    /// Every code maps to 400. The single-argument constructor uses the base default message.
+    /// </summary>
+    public class GrantAccessException : BaseException
+    {
+        public GrantAccessException(ExceptionCode code) : base(code) { }
+        public GrantAccessException(ExceptionCode code, string message) : base(code, message) { }
+
+        public override HttpStatusCode StatusCode
+        {
+            get
+            {
+                return HttpStatusCode.BadRequest;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bravatec.Xamarin.Forms
+{
+    /// <summary>
+    /// Parameterless predicate.
+    /// </summary>
+    public delegate bool BooleanDelegate();
+}

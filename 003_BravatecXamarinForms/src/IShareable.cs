@@ -1,0 +1,10 @@
+namespace Bravatec.Xamarin.Forms
+{
+    /// <summary>
+    /// Opens the platform share sheet with text.
+    /// </summary>
+    public interface IShareable
+    {
+        void OpenShareIntent(string textToShare);
+    }
+}
