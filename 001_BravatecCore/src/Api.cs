@@ -198,7 +198,13 @@ namespace Bravatec.Core
                 return JsonConvert.DeserializeObject<T>(response_content, serializerSettings);
             }
 
-            else if (JsonConvert.DeserializeObject<JToken>(response_content).Type == JTokenType.Object)
+            // An empty body (204 included) or a JSON null gives default.
+            JToken token = JsonConvert.DeserializeObject<JToken>(response_content);
+            if (token == null || token.Type == JTokenType.Null)
+            {
+                return default;
+            }
+            else if (token.Type == JTokenType.Object)
             {
                 if (typeof(IList).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()))
                 {
@@ -218,10 +224,10 @@ namespace Bravatec.Core
                 return JsonConvert.DeserializeObject<T>(response_content, serializerSettings);
             }
 
-            // What remains is a JSON array or a scalar. For a T that is not a collection, the
-            // array is read as List<T> and its first item returned, or default when it is empty;
-            // for example [{"id":1},{"id":2}] as LookupResult gives the id 1 record.
-            return !typeof(ICollection).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()) ?
+            // What remains is a JSON array or a scalar; a scalar is read as T. For a T that is not
+            // a collection, the array is read as List<T> and its first item returned, or default
+            // when it is empty; for example [{"id":1},{"id":2}] as LookupResult gives the id 1 record.
+            return token.Type == JTokenType.Array && !typeof(ICollection).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()) ?
                 JsonConvert.DeserializeObject<List<T>>(response_content, serializerSettings).FirstOrDefault() :
                 JsonConvert.DeserializeObject<T>(response_content, serializerSettings);
         }
@@ -267,7 +273,13 @@ namespace Bravatec.Core
             {
                 return JsonConvert.DeserializeObject<T>(response_content, serializerSettings);
             }
-            else if (JsonConvert.DeserializeObject<JToken>(response_content).Type == JTokenType.Object && typeof(IList).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()))
+
+            JToken token = JsonConvert.DeserializeObject<JToken>(response_content);
+            if (token == null || token.Type == JTokenType.Null)
+            {
+                return default;
+            }
+            else if (token.Type == JTokenType.Object && typeof(IList).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()))
             {
                 var _dynamicComplexObject = JsonConvert.DeserializeObject(response_content, typeof(T).GenericTypeArguments.SingleOrDefault(), serializerSettings);
 
@@ -281,12 +293,12 @@ namespace Bravatec.Core
 
                 return (T)Ilist;
             }
-            else if (JsonConvert.DeserializeObject<JToken>(response_content).Type == JTokenType.Object)
+            else if (token.Type == JTokenType.Object)
             {
                 return JsonConvert.DeserializeObject<T>(response_content, serializerSettings);
             }
 
-            return !typeof(ICollection).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()) ?
+            return token.Type == JTokenType.Array && !typeof(ICollection).GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()) ?
                 JsonConvert.DeserializeObject<List<T>>(response_content, serializerSettings).FirstOrDefault() :
                 JsonConvert.DeserializeObject<T>(response_content, serializerSettings);
         }

@@ -11,6 +11,14 @@ namespace Bravatec.Core.Exceptions
         /// uses code Unknown.
         /// </summary>
         public InvalidArgumentException(ExceptionCode code, string message = null) : base(code, message ?? $"Invalid Argument - {code}") { }
+        public InvalidArgumentException(ExceptionCode code, string argumentName, object argumentValue, string message) : base(code, message)
+        {
+            ArgumentName = argumentName;
+            ArgumentValue = argumentValue;
+        }
+
+        public string ArgumentName { get; }
+        public object ArgumentValue { get; }
 
         public override HttpStatusCode StatusCode
         {

@@ -74,8 +74,8 @@ namespace Bravatec.Core.Extentions
                     // iterate through each column of the table
                     foreach (DataColumn dataColumn in dataTable.Columns)
                     {
-                        // check if the column should be matched either to populate the instance
-                        if (property.Name == dataColumn.ColumnName || (dataTableAttribute != null && dataTableAttribute.ColumnName == dataColumn.ColumnName) || (matchText && property.Name == dataColumn.ColumnName.Replace("_", "")))
+                        // an attribute names the only column to match; otherwise match the exact name, or the name without underscores when matchText is set
+                        if (dataTableAttribute != null ? dataTableAttribute.ColumnName == dataColumn.ColumnName : (property.Name == dataColumn.ColumnName || (matchText && property.Name == dataColumn.ColumnName.Replace("_", ""))))
                         {
                             property.SetValue(row, ChangeType(tableRow[dataColumn.ColumnName], property.PropertyType), null);
                         }
@@ -98,8 +98,6 @@ namespace Bravatec.Core.Extentions
         {
             if (value != null && typeof(DBNull) == value.GetType())
                 return null;
-            if (conversion.IsEnum)
-                return Enum.Parse(conversion, value?.ToString(), true);
             if (conversion.IsGenericType && conversion.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
             {
                 if (value != null)
@@ -107,6 +105,8 @@ namespace Bravatec.Core.Extentions
                 else
                     return null;
             }
+            if (conversion.IsEnum)
+                return Enum.Parse(conversion, value?.ToString(), true);
 
             return System.Convert.ChangeType(value, conversion);
         }

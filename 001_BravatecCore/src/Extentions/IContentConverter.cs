@@ -1,6 +1,7 @@
 namespace Bravatec.Core.Extentions
 {
     using System;
+    using System.Collections.Generic;
 
     using Bravatec.Core.Models.Content;
 
@@ -27,6 +28,32 @@ namespace Bravatec.Core.Extentions
             Interfaces.Api.Bravatec.IContent myObj = (Interfaces.Api.Bravatec.IContent)obj.ToObject(myType);
 
             return myObj;
+        }
+
+        public override bool CanWrite => false;
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            if (reader.TokenType == JsonToken.Null)
+                return null;
+
+            JToken token = JToken.Load(reader);
+            if (typeof(JToken) == objectType)
+                return token;
+
+            if (token is JArray array)
+            {
+                List<Interfaces.Api.Bravatec.IContent> parts = new List<Interfaces.Api.Bravatec.IContent>();
+                foreach (JToken item in array)
+                {
+                    Interfaces.Api.Bravatec.IContent part = GetContentType(item as JObject);
+                    if (part != null)
+                        parts.Add(part);
+                }
+                return parts;
+            }
+
+            return GetContentType(token as JObject);
         }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)

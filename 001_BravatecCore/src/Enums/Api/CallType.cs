@@ -10,6 +10,7 @@ namespace Bravatec.Core.Enums.Api
         PATCH,
         DELETE,
         PUT,
-        OPTION
+        OPTION,
+        Unknown
     }
 }

@@ -1,6 +1,7 @@
 using Bravatec.Core.Enums.Sql;
 using Bravatec.Core.Exceptions;
 using Bravatec.Core.Models.Sql;
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -17,16 +18,16 @@ namespace Bravatec.Core.Extentions.Sql
         {
             var datum = new DataTable
             {
-                Columns = { "Object_Id", "Type_Id" }
+                Columns = { { "Object_Id", typeof(long) }, { "Type_Id", typeof(int) } }
             };
 
             foreach (var item in objectTypeIdList)
             {
                 var row = datum.NewRow();
-                row["Object_Id"] = item.Id;
+                row["Object_Id"] = (object)item.Id ?? DBNull.Value;
                 // Stored as the enum's integer value, so renumbering the enum changes what the
                 // database receives.
-                row["Type_Id"] = (int)item.Type;
+                row["Type_Id"] = item.Type.HasValue ? (object)(int)item.Type.Value : DBNull.Value;
 
                 datum.Rows.Add(row);
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Bravatec.Core.Enums.CosmosDB;
 using Bravatec.Core.Exceptions;
 using Bravatec.Core.Interfaces.Api.Bravatec;
-using Bravatec.Core.Models.Api.Bravatec;
 using Bravatec.Core.Models.CosmosDB;
 using Newtonsoft.Json;
 

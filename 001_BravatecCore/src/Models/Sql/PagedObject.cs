@@ -74,7 +74,11 @@ namespace Bravatec.Core.Models.Sql
             if (newPageSize <= 0)
             { throw new InvalidArgumentException(ExceptionCode.Invalid, "newPageSize", newPageSize, "Value cannot be less than 1"); }
 
-            throw new NotImplementedException("Implement this ~Valmenex");
+            // Keeps the first row of the current page on the new page.
+            int oldSize = PageSize;
+            PageSize = newPageSize;
+            CurrentPage = ((CurrentPage - 1) * oldSize) / newPageSize + 1;
+            return this;
         }
         #endregion
 

@@ -58,7 +58,7 @@ namespace Bravatec.Core.Models.Api.CoffeeChat
         public DateTime EndTime
         {
             get => _endTime;
-            set => _endTime = value;
+            set { _endTime = value; OnPropertyChanged(nameof(EndTime)); }
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace Bravatec.Core.Models.Api.CoffeeChat
         public DateTime EndTime
         {
             get => _endTime;
-            set => _endTime = value;
+            set { _endTime = value; OnPropertyChanged(nameof(EndTime)); }
         }
 
         [JsonProperty("topic")]
