@@ -1,4 +1,5 @@
 using System;
+using Bravatec.Core.Models;
 
 namespace Bravatec.Xamarin.Forms
 {

@@ -579,6 +579,35 @@ namespace Bravatec.Xamarin.Forms
 		public string Gender;
 		public string NINumber;
 		public Byte[] RewardCardImage;
+		public List<Generic_Configuration> GenericConfiguration;
+		public List<Generic_Configuration> GenericConfigurationPosition;
+
+		public bool HasGenericConfigKey(int key, string value)
+		{
+			return HasConfigValue(GenericConfiguration, key, value);
+		}
+
+		public bool GenericConfigKeyComingSoon(int key, string value)
+		{
+			return HasConfigValue(GenericConfiguration, key, value);
+		}
+
+		/// <summary>
+		/// Reads the position's rows, used by legacy menus.
+		/// </summary>
+		public bool HasGenericConfigKeyPosition(int key, string value)
+		{
+			return HasConfigValue(GenericConfigurationPosition, key, value);
+		}
+
+		/// <summary>
+		/// True when a row has the key and its trimmed Value equals value, ignoring case. A null
+		/// list gives false.
+		/// </summary>
+		static bool HasConfigValue(List<Generic_Configuration> rows, int key, string value)
+		{
+			return rows != null && rows.Exists(r => r.Generic_Configuration_Key_Id == key && string.Equals(r.Value?.Trim(), value, StringComparison.OrdinalIgnoreCase));
+		}
 	}
 
 	public class Multi

@@ -18,8 +18,6 @@ using Microsoft.AppCenter.Crashes;
 using System.Reflection;
 using Bravatec.Core.Exceptions.Api;
 using Bravatec.Core.Enums.Api;
-using Bravatec.Xamarin.Forms.Classes.Extentions.Dependencies;
-using Bravatec.Xamarin.Forms.Classes.Interfaces.Dependencies;
 using Plugin.DeviceInfo;
 
 namespace Bravatec.Xamarin.Forms
@@ -237,8 +235,8 @@ namespace Bravatec.Xamarin.Forms
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     // The network alert shows only while hasNetwork is true, and it clears the
-                    // flag. Repeated failures therefore alert once until something sets the flag
-                    // back. It starts as false.
+                    // flag. Repeated failures therefore alert once until the NetworkManager sets
+                    // the flag back on the next status change. It starts as false.
                     if (hasNetwork)
                     {
                         hasNetwork = false;

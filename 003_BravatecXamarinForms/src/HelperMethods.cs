@@ -53,7 +53,7 @@ namespace Bravatec.Xamarin.Forms
 
         /// <summary>
         /// Follows redirects and returns the absolute address that finally answered. A non-success
-        /// status gives an empty string.
+        /// status or an unreachable address gives an empty string.
         /// </summary>
         public static async Task<string> GetFinalRedirect(string url)
         {
@@ -78,9 +78,10 @@ namespace Bravatec.Xamarin.Forms
                         return "";
                     }
                 }
-                catch (AggregateException ex)
+                catch (Exception)
                 {
-                    // Do nothing. We couldn't reach the URL, so we'll return an empty path below.
+                    // We couldn't reach the URL.
+                    return "";
                 }
             }
 
@@ -152,15 +153,7 @@ namespace Bravatec.Xamarin.Forms
                 return 30;
             else if (Month == 2)
             {
-                // The year counts as a leap year only when Year/4 has no fraction, e.g. 2024/4 =
-                // "506" parses to 29 days.
-                double d_year = Year / 4d;
-                int i_year = 0;
-
-                if (int.TryParse(d_year.ToString(), out i_year))
-                    return 29;
-                else
-                    return 28;
+                return DateTime.IsLeapYear(Year) ? 29 : 28;
             }
             else
                 return 31;

@@ -68,10 +68,11 @@ namespace Bravatec.Xamarin.Forms
         /// </summary>
         public string Text
         {
-            // The Text setter calls GenerateView(true); the other setters call it without the
-            // flag, but GenerateView ignores the flag, so every setter rebuilds the web view.
-            get { return this._Text; }
-            set { this._Text = value; this.GenerateView(true); }
+            // Text lives in TextProperty, whose change callback calls GenerateView(true); the other
+            // setters call it without the flag, but GenerateView ignores the flag, so every setter
+            // rebuilds the web view.
+            get { return (string)GetValue(TextProperty); }
+            set { SetValue(TextProperty, value); }
         }
 
         /// <summary>
@@ -183,7 +184,7 @@ namespace Bravatec.Xamarin.Forms
         {
             // Null text is stored as an empty string, so GenerateView does not return early and a
             // web view is always built.
-            this._Text = text != null ? text : string.Empty;
+            this.Text = text != null ? text : string.Empty;
             this._TextColor = textColor != null ? textColor.GetValueOrDefault() : Color.Black;
             this._FontFamily = fontFamily;
             // With no font size given, it takes the default size of a freshly made Label.
@@ -249,11 +250,9 @@ namespace Bravatec.Xamarin.Forms
             BindingMode.TwoWay,
             propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
             {
-                // The bindable property holds its own value, while the Text setter writes only
-                // _Text. Reading Text therefore does not reflect the bound value, and TwoWay
-                // binding gets nothing back from this view.
                 var view = (HtmlView)bindable;
-                view.Text = (string)newValue;
+                view._Text = (string)newValue;
+                view.GenerateView(true);
             });
         #endregion
     }

@@ -18,7 +18,7 @@ namespace Bravatec.Xamarin.Forms
 
         string InternetConnectionStatus();
         void SetSleepMode(bool On);
-        Position GetCurrentLocation();
+        global::Xamarin.Forms.Maps.Position GetCurrentLocation();
 
         // External Storage (SD Cards) if exist
         List<string> GetExternalStorage();

@@ -46,7 +46,7 @@ namespace Bravatec.Xamarin.Forms
 			var mainGrid = new Grid { };
 			// Binds RightIcon to itself on this cell, so setting it only triggers the change
 			// handler.
-			this.SetBinding(RightIconProperty, cell => cell.RightIcon);
+			this.SetBinding(RightIconProperty, nameof(RightIcon));
 
 			var iconImage = new CachedImage()
 			{

@@ -81,7 +81,7 @@ namespace Bravatec.Xamarin.Forms
         public static string ApplicationKey { get; set; }
         public static string ApplicationSecret { get; set; }
 
-        public static Uri BravatecApiBaseUrl { get; } = new Uri("https://api.portal.example");
+        public static Uri BravatecApiBaseUrl { get; set; } = new Uri("https://api.portal.example");
 
         public Uri iCloudUrl { get; set; }
 

@@ -190,33 +190,35 @@ namespace Bravatec.Xamarin.Forms
 					if (typeof(JToken).GetTypeInfo ().IsAssignableFrom (typeof(T).GetTypeInfo ())) 
 						return JsonConvert.DeserializeObject<T> (stringContent);
 
+					bool isList = typeof(IList).GetTypeInfo ().IsAssignableFrom (typeof(T).GetTypeInfo ());
+
 					if (JsonConvert.DeserializeObject<JToken> (stringContent).Type == JTokenType.Array) {
 
-						// wrap in iList
-						if (typeof(IList).GetTypeInfo ().IsAssignableFrom (typeof(T).GetTypeInfo ())) {
-							// A list target is filled with a single element. The JSON array is
-							// read as the list's element type, so it is held as one item.
-							object convertedObject = JsonConvert.DeserializeObject (stringContent, typeof(T).GenericTypeArguments.SingleOrDefault ());
+						// An array reply is deserialised directly into a list target.
+						if (isList)
+							return JsonConvert.DeserializeObject<T> (stringContent);
 
-							if (convertedObject != null) {
-								var container = (IList)Activator.CreateInstance(typeof(T));
-								container.Add (convertedObject);
-							
-								return (T)(object)container;
-							}
-							return default(T);
-						}
-
-						return JsonConvert.DeserializeObject<T> (stringContent);
+						// Any other target takes the array's first item, so an empty array gives
+						// default(T).
+						return JsonConvert.DeserializeObject<List<T>> (stringContent).FirstOrDefault ();
 					}	
 
-					// If the reply is not an array, a collection target is deserialised directly.
-					if (typeof(ICollection).GetTypeInfo ().IsAssignableFrom (typeof(T).GetTypeInfo ()))
-						return JsonConvert.DeserializeObject<T> (stringContent);
+					// wrap in iList
+					if (isList) {
+						// A list target is filled with a single element: the reply read as the
+						// list's element type.
+						object convertedObject = JsonConvert.DeserializeObject (stringContent, typeof(T).GenericTypeArguments.SingleOrDefault ());
 
-					// A single object is read as a list and its first item is taken, so an empty
-					// array gives default(T).
-					return JsonConvert.DeserializeObject<List<T>> (stringContent).FirstOrDefault ();
+						if (convertedObject != null) {
+							var container = (IList)Activator.CreateInstance(typeof(T));
+							container.Add (convertedObject);
+						
+							return (T)(object)container;
+						}
+						return default(T);
+					}
+
+					return JsonConvert.DeserializeObject<T> (stringContent);
 
 				} catch (Exception) {
 					return default(T);

@@ -10,7 +10,7 @@ namespace Bravatec.Xamarin.Forms.Controls
     public class Checkbox : Image
     {
 
-        public static BindableProperty IsCheckedProperty = BindableProperty.Create("IsChecked", typeof(bool), typeof(Checkbox), false, BindingMode.TwoWay);
+        public static BindableProperty IsCheckedProperty = BindableProperty.Create("IsChecked", typeof(bool), typeof(Checkbox), false, BindingMode.TwoWay, propertyChanged: OnIsCheckedChanged);
         public static BindableProperty CheckedCommandProperty = BindableProperty.Create("CheckedCommand", typeof(ICommand), typeof(Checkbox), null);
         public static BindableProperty CheckedCommandParameterProperty = BindableProperty.Create("CheckedCommandParameter", typeof(object), typeof(Checkbox), null);
 
@@ -31,27 +31,19 @@ namespace Bravatec.Xamarin.Forms.Controls
         readonly ImageSource CheckedImageSource = ImageSource.FromResource("Bravatec.Xamarin.Forms.Images.checkedCheckbox.png");
         readonly ImageSource UncheckedImageSource = ImageSource.FromResource("Bravatec.Xamarin.Forms.Images.uncheckedCheckbox.png");
 
-        /// <summary>
-        /// The image is swapped only through this setter. A binding update that goes straight to
-        /// IsCheckedProperty changes the value but leaves the old image showing.
-        /// </summary>
         public bool IsChecked
         {
             get { return (bool)GetValue(IsCheckedProperty); }
-            set
-            {
-                // Stores the value before changing Source, so the value and the image agree once
-                // the setter returns.
-                SetValue(IsCheckedProperty, value);
-                if (value)
-                {
-                    Source = CheckedImageSource;
-                }
-                else
-                {
-                    Source = UncheckedImageSource;
-                }
-            }
+            set { SetValue(IsCheckedProperty, value); }
+        }
+
+        /// <summary>
+        /// Swaps the image whenever the value changes, through the setter, SetValue or a binding.
+        /// </summary>
+        static void OnIsCheckedChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var checkbox = (Checkbox)bindable;
+            checkbox.Source = (bool)newValue ? checkbox.CheckedImageSource : checkbox.UncheckedImageSource;
         }
 
         public Checkbox()

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using System;
-using Bravatec.Xamarin.Forms.Menu.MenuTileTypes;
 using System.Linq;
 
 namespace Bravatec.Xamarin.Forms.Menu
@@ -436,6 +435,11 @@ namespace Bravatec.Xamarin.Forms.Menu
                     Options = Options
                 };
             }
+        }
+
+        private static ScrollView NonClippingScrollView(View v)
+        {
+            return new ScrollView { Content = v, IsClippedToBounds = false };
         }
 
         #endregion

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using System.Net.Http;
-using Bravatec.Xamarin.Kai;
 
 namespace Bravatec.Xamarin.Forms.Menu
 {

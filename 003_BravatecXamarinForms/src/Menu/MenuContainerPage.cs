@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using Bravatec.Xamarin.Kai;
 using System.Linq;
 using SlideOverKit;
 
@@ -233,7 +232,7 @@ namespace Bravatec.Xamarin.Forms.Menu
             }
 
             // Added only for an enabled sidebar; the toolbar button toggles it.
-            page.SlideMenu = new MenuSidebar(page);
+            page.SlideMenu = new MenuSidebar(page, menuData);
             page.ToolbarItems.Add(new ToolbarItem("Sidebar", menuData.SidebarData.Icon, () =>
             {
                 if (page.SlideMenu.IsShown)

@@ -1,4 +1,3 @@
-using Bravatec.Xamarin.Forms.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

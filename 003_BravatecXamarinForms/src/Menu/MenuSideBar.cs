@@ -37,12 +37,12 @@ namespace Bravatec.Xamarin.Forms.Menu
         public event EventHandler<SidebarEventArgs> PreRender;
         public event EventHandler<SidebarEventArgs> RenderComplete;
 
-        public MenuSidebar(SlideOverKit.MenuContainerPage menu)
+        public MenuSidebar(SlideOverKit.MenuContainerPage menu, MenuData menuData = null)
         {
             this.menu = menu;
-            // Reads the shared data manager here, so it must be set up before any sidebar is
-            // constructed.
-            this.sidebarData = Menu.DataManager.Options.MenuData.SidebarData;
+            // Without menuData this reads the shared data manager, so it must be set up before any
+            // sidebar is constructed.
+            this.sidebarData = (menuData ?? Menu.DataManager.Options.MenuData).SidebarData;
 
             if (this.sidebarData == null || !this.sidebarData.Enabled)
             {
@@ -53,6 +53,7 @@ namespace Bravatec.Xamarin.Forms.Menu
             // Handlers are attached before layout so they are in place for the whole lifetime of
             // the sidebar.
             this.RegisterEventHandlers();
+            this.OnPreRender(this.SidebarEventArgs);
 
             MenuOrientations = MenuOrientation.RightToLeft;
             this.BackgroundColor = this.sidebarData.BackgroundColor;
@@ -98,6 +99,7 @@ namespace Bravatec.Xamarin.Forms.Menu
             this.menuNavigation.Children.Add(this.menuNavigationContainer, 0, this.sidebarData.HasHeader ? 1 : 0);
 
             this.Content = this.menuNavigation;
+            this.OnRender(this.SidebarEventArgs);
         }
         private void RegisterEventHandlers()
         {
@@ -207,7 +209,8 @@ namespace Bravatec.Xamarin.Forms.Menu
         #region Event Call Methods
 
         /// <summary>
-        /// No call to these raisers is visible in this class.
+        /// The constructor raises PreRender once the handlers are attached, and RenderComplete once
+        /// the content is set.
         /// </summary>
         protected virtual void OnPreRender(SidebarEventArgs args)
         {
