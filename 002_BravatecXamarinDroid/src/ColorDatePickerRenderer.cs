@@ -2,6 +2,8 @@ using Bravatec.Xamarin.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ColorDatePicker), typeof(Bravatec.Xamarin.Droid.ColorDatePickerRenderer))]
+
 namespace Bravatec.Xamarin.Droid
 {
     public class ColorDatePickerRenderer : DatePickerRenderer

@@ -49,6 +49,7 @@ namespace Bravatec.Xamarin.Droid
                                               typeof(Microsoft.AppCenter.Analytics.Analytics),
                                               typeof(Microsoft.AppCenter.Crashes.Crashes)
                                           };
+            Microsoft.AppCenter.AppCenter.Start(appSecret, enabledTypes);
         }
     }
 }

@@ -3,6 +3,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Label = Bravatec.Xamarin.Forms.LineSpacingLabel;
 
+[assembly: ExportRenderer(typeof(Label), typeof(Bravatec.Xamarin.Droid.LineSpacingLabelRenderer))]
+
 namespace Bravatec.Xamarin.Droid
 {
     public class LineSpacingLabelRenderer : LabelRenderer

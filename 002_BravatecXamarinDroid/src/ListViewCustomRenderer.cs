@@ -1,6 +1,8 @@
 using Xamarin.Forms.Platform.Android;
 using ListView = Xamarin.Forms.ListView;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ListView), typeof(Bravatec.Xamarin.Droid.ListViewCustomRenderer))]
+
 namespace Bravatec.Xamarin.Droid
 {
     public class ListViewCustomRenderer : ListViewRenderer

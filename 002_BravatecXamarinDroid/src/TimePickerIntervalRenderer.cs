@@ -14,7 +14,7 @@ using Xamarin.Forms.Platform.Android;
 using AndroidCanvas = Android.Graphics.Canvas;
 using TimePicker = Xamarin.Forms.TimePicker;
 
-[assembly: ExportRendererAttribute(typeof(TimePicker), typeof(Bravatec.Xamarin.Droid.TimePickerIntervalRenderer))]
+[assembly: ExportRendererAttribute(typeof(Bravatec.Xamarin.Forms.TimePickerInterval), typeof(Bravatec.Xamarin.Droid.TimePickerIntervalRenderer))]
 namespace Bravatec.Xamarin.Droid
 {
     /// <summary>Interval-based time picker.</summary>

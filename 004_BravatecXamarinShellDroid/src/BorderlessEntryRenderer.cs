@@ -2,6 +2,8 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Bravatec.Xamarin.Forms.BorderlessEntry), typeof(Bravatec.Xamarin.Shell.Droid.BorderlessEntryRenderer))]
+
 namespace Bravatec.Xamarin.Shell.Droid
 {
     /// <summary>

@@ -3,6 +3,8 @@ using FFImageLoading.Forms.Droid;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(Bravatec.Xamarin.Shell.CachedImageExtended), typeof(Bravatec.Xamarin.Shell.Droid.CachedImageExtendedRenderer))]
+
 namespace Bravatec.Xamarin.Shell.Droid
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Android.Widget;
 using Android.Runtime;
 using Bravatec.Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(Editor), typeof(Bravatec.Xamarin.Shell.Droid.CustomEditor))]
+
 namespace Bravatec.Xamarin.Shell.Droid
 {
     /// <summary>

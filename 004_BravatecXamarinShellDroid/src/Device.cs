@@ -1,5 +1,6 @@
 using System;
 using Android.Content.Res;
+using Resources = Android.Content.Res.Resources;
 using Bravatec.Xamarin.Droid;
 using Bravatec.Xamarin.Forms;
 using Xamarin.Forms;

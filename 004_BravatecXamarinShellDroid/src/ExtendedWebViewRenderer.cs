@@ -5,6 +5,8 @@ using Bravatec.Xamarin.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ExtendedWebView), typeof(Bravatec.Xamarin.Shell.Droid.ExtendedWebViewRenderer))]
+
 namespace Bravatec.Xamarin.Shell.Droid
 {
     /// <summary>

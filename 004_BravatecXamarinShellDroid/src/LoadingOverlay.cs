@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.Widget;
 using Bravatec.Xamarin.Shell;
-using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 namespace Bravatec.Xamarin.Shell.Droid
@@ -81,6 +80,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             startShowOverlay();
 
             _isVisible = true;
+            _overlay = this;
 
             // Reapplies any text stored before this show.
             if (_text != null)

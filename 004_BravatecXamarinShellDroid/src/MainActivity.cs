@@ -20,6 +20,14 @@ using System.Linq;
 using System;
 using Bravatec.Xamarin.Droid;
 using System.IO;
+using Bravatec.Xamarin.Forms;
+
+[assembly: ExportRenderer(typeof(PickerExtended), typeof(Bravatec.Xamarin.Shell.Droid.CustomPicker))]
+[assembly: ExportRenderer(typeof(Xamarin.Forms.Entry), typeof(Bravatec.Xamarin.Shell.Droid.CustomEntry))]
+[assembly: ExportRenderer(typeof(MyWebViewFullScreen), typeof(Bravatec.Xamarin.Shell.Droid.MyWebViewFullScreenRenderer))]
+[assembly: ExportRenderer(typeof(DatePickerExtended), typeof(Bravatec.Xamarin.Shell.Droid.CustomDatePicker))]
+[assembly: ExportRenderer(typeof(TimePickerExtended), typeof(Bravatec.Xamarin.Shell.Droid.CustomTimePicker))]
+[assembly: ExportRenderer(typeof(EditorAutoHeight), typeof(Bravatec.Xamarin.Shell.Droid.CustomEditorAutoHeight))]
 
 namespace Bravatec.Xamarin.Shell.Droid
 {
@@ -33,9 +41,9 @@ namespace Bravatec.Xamarin.Shell.Droid
         {
             new SlideOverKit.Droid.SlideOverKitDroidHandler();
 
-            // Nothing below is registered when either argument is null, for example when there is
-            // no saved state.
-            if (activity == null || bundle == null)
+            // Nothing below is registered without an activity; a null bundle (a first launch) is
+            // fine.
+            if (activity == null)
                 return;
 
             // An exception in any step stops the remaining steps, and it is swallowed without a
@@ -54,6 +62,9 @@ namespace Bravatec.Xamarin.Shell.Droid
                 DependencyService.Register<Bravatec.Xamarin.Forms.Droid.Dependencies.DeviceInfo>();
                 DependencyService.Register<ApiAuthenticator>();
                 DependencyService.Register<ClearCookies>();
+                DependencyService.Register<ShareIntent>();
+                DependencyService.Register<Bravatec.Xamarin.Shell.Droid.Device>();
+                DependencyService.Register<LoadingOverlay>();
             }
             catch
             {
@@ -381,6 +392,19 @@ namespace Bravatec.Xamarin.Shell.Droid
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// A CorePage on top with EnableBackButtonOverride runs its own back action instead.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            var navigation = global::Xamarin.Forms.Application.Current?.MainPage?.Navigation;
+            var page = navigation?.ModalStack.LastOrDefault() ?? navigation?.NavigationStack.LastOrDefault();
+            if (page is CorePage corePage && corePage.EnableBackButtonOverride)
+                corePage.CustomBackButtonAction?.Invoke();
+            else
+                base.OnBackPressed();
         }
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)

@@ -34,13 +34,13 @@ namespace Bravatec.Xamarin.Shell.Droid
         /// <param name="url">URL.</param>
         public override bool ShouldOverrideUrlLoading(Android.Webkit.WebView view, string url)
         {
-            if (url.StartsWith("http://") || url.StartsWith("https://") && _openLinksInNewTab)
+            if ((url.StartsWith("http://") || url.StartsWith("https://")) && _openLinksInNewTab)
             {
                 // Document and resource links are resolved through the server to a storage address
                 // before they open.
                 if (url.ToLower().Contains("/xconsole/documents/") || url.ToLower().Contains("/xconsole/resources/"))
                 {
-                    var dataManager = HelperMethods.GetDataManager();
+                    var dataManager = Shell.HelperMethods.GetDataManager();
 
                     if (dataManager != null)
                     {

@@ -3,6 +3,8 @@ using Bravatec.Xamarin.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(MyWebView), typeof(Bravatec.Xamarin.Shell.Droid.MyWebViewRenderer))]
+
 namespace Bravatec.Xamarin.Shell.Droid
 {
     public class MyWebViewRenderer : WebViewRenderer

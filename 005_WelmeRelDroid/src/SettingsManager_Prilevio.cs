@@ -10,7 +10,6 @@ using Bravatec.Xamarin.Droid;
 using Bravatec.Xamarin.Shell;
 using Xamarin.Forms;
 using Bravatec.Xamarin.Forms;
-using Xamarin.Essentials;
 using SQLite;
 using Java.IO;
 using System.Runtime;
@@ -23,7 +22,7 @@ namespace WelmeRel.Droid
     /// Android implementation of ISettingsManager_Prilevio. Passwords, loading and connection status
     /// are passed through to Bravatec.Xamarin.Droid.SettingsManager.
     /// </summary>
-    public class SettingsManager_Prilevio : ISettingsManager_Prilevio
+    public class SettingsManager_Prilevio : ISettingsManager_Prilevio, ISettingsManager
     {
         SQLiteConnection _connection;
         MediaPicker mp;
@@ -36,20 +35,30 @@ namespace WelmeRel.Droid
 
         /// <summary>
         /// Writes into the app's private documents folder and replaces any existing file. Any
-        /// exception is caught here, so callers get no failure signal.
+        /// exception is caught here and reported as false.
         /// </summary>
-        public void Save(string filename, string text)
+        public bool Save(string filename, string text)
         {
             try
             {
                 var documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
                 var path = System.IO.Path.Combine(documentsPath, filename);
                 System.IO.File.WriteAllText(path, text);
+                return true;
             }
             catch (System.Exception ex)
             {
-
+                return false;
             }
+        }
+
+        /// <summary>
+        /// Reads a file from the folder Save writes to; null when it does not exist.
+        /// </summary>
+        public byte[] SaveFiles(string filename)
+        {
+            var path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), filename);
+            return System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : null;
         }
 
         public string Load(string filename)
@@ -67,7 +76,7 @@ namespace WelmeRel.Droid
             var intent = new Android.Content.Intent();
             intent.SetType("image/*");
             intent.SetAction(Android.Content.Intent.ActionGetContent);
-            ((MainActivity)Forms.Context).MediaPickerNonVideo = null;
+            ((MainActivity)Forms.Context).MediaPickerNonVideo = mp;
             ((MainActivity)Forms.Context).MediaPickerVideo = null;
             // Both pickers use request code 1, so this static flag is the only shown value that
             // tells a photo request from a video request.
@@ -84,12 +93,22 @@ namespace WelmeRel.Droid
             intent.SetType("video/*");
             intent.SetAction(Android.Content.Intent.ActionGetContent);
             ((MainActivity)Forms.Context).MediaPickerNonVideo = null;
-            ((MainActivity)Forms.Context).MediaPickerVideo = null;
+            ((MainActivity)Forms.Context).MediaPickerVideo = mp_video;
             // False marks the pending request code 1 result as a video.
             ImageSelected = false;
             ((Android.App.Activity)Forms.Context).StartActivityForResult(Android.Content.Intent.CreateChooser(intent, "Select video"), 1);
             mp_video.GotImage = false;
             return mp_video;
+        }
+
+        public MediaPicker InitMediaPicker()
+        {
+            return InitMediaPicker(false, null);
+        }
+
+        public MediaPicker InitMediaPicker_video()
+        {
+            return InitMediaPicker_video(null);
         }
 
         public string LoadPassword(string Username)

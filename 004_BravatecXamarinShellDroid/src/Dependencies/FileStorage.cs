@@ -1,5 +1,5 @@
 using System.IO;
-using Bravatec.Xamarin.Shell.Classes.Interfaces;
+using Bravatec.Xamarin.Forms.Classes.Interfaces;
 
 namespace Bravatec.Xamarin.Shell.Droid.Dependencies
 {
@@ -17,6 +17,18 @@ namespace Bravatec.Xamarin.Shell.Droid.Dependencies
         {
             // Loads the whole file into memory; a missing path throws to the caller.
             return File.ReadAllBytes(filepath);
+        }
+
+        /// <summary>
+        /// Writes the text to a new file in the personal folder.
+        /// </summary>
+        /// <returns>The path of the new file.</returns>
+        /// <param name="text">Text.</param>
+        public string WriteFile(string text)
+        {
+            var path = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), System.Guid.NewGuid() + ".txt");
+            File.WriteAllText(path, text);
+            return path;
         }
     }
 }

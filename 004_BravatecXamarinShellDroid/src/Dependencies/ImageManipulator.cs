@@ -1,6 +1,6 @@
 using System.IO;
 using Android.Graphics;
-using Bravatec.Xamarin.Shell.Classes.Interfaces;
+using Bravatec.Xamarin.Forms.Classes.Interfaces;
 
 namespace Bravatec.Xamarin.Shell.Droid.Dependencies
 {
