@@ -143,6 +143,21 @@ namespace StandIn.Android
             }
         }
 
+        /// <summary>The app's isolated storage (UriImageSource keeps its cache there): a temp folder.</summary>
+        class IsolatedStorage : IIsolatedStorageFile
+        {
+            static readonly string Root = Path.Combine(Path.GetTempPath(), "StandIn.Android", "isolated");
+
+            static string Full(string path) => Path.Combine(Root, path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(File.Open(Full(path), mode, access));
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(File.Open(Full(path), mode, access, share));
+        }
+
         class PlatformServices : IPlatformServices
         {
             readonly Assembly _app;
@@ -204,7 +219,7 @@ namespace StandIn.Android
             public string GetMD5Hash(string input) => null;
             public Color GetNamedColor(string name) => default(Color);
             public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult<Stream>(null);
-            public IIsolatedStorageFile GetUserStoreForApplication() => null;
+            public IIsolatedStorageFile GetUserStoreForApplication() => new IsolatedStorage();
             public void QuitApplication() { }
             public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => default(SizeRequest);
         }

@@ -20,8 +20,8 @@ namespace Tests.App
             StandIn.AndroidHost.Program.Start();
 
             Assert.Equal(typeof(MainActivity), Records.StartedActivities.Single().Intent.Component);
-            Assert.True(Forms.IsInitialized);
-            Assert.IsType<MainActivity>(Forms.Context);
+            Assert.True(Xamarin.Forms.Forms.IsInitialized);
+            Assert.IsType<MainActivity>(Xamarin.Forms.Forms.Context);
             Assert.NotNull(DependencyService.Get<ISettingsManager>());
             Assert.NotNull(DependencyService.Get<IApiAuthenticator>());
             Assert.NotNull(DependencyService.Get<IClearCookies>());
