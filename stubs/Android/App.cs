@@ -64,8 +64,35 @@ namespace Android.App
             Records.FinishedActivities.Add(this);
         }
 
-        internal void PerformCreate(Bundle bundle) => OnCreate(bundle);
-        internal void PerformResume() => OnResume();
+        internal void PerformCreate(Bundle bundle) => RunOnMainThread(() => OnCreate(bundle));
+        internal void PerformResume() => RunOnMainThread(OnResume);
+
+        static List<Action> _posted;
+
+        /// <summary>Runs the action after the running lifecycle call, or at once outside one.</summary>
+        internal static void Post(Action action)
+        {
+            if (_posted != null)
+                _posted.Add(action);
+            else
+                action();
+        }
+
+        static void RunOnMainThread(Action lifecycleCall)
+        {
+            var outer = _posted;
+            _posted = new List<Action>();
+            try
+            {
+                lifecycleCall();
+            }
+            finally
+            {
+                var posted = _posted;
+                _posted = outer;
+                posted.ForEach(Post);
+            }
+        }
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public void StartActivityForResult(Intent intent, int requestCode)

@@ -42,8 +42,9 @@ namespace Android.Content
         }
 
         /// <summary>
-        /// Recorded. A filter for CONNECTIVITY_CHANGE gets the current state at once, as the
-        /// sticky broadcast does on a device.
+        /// Recorded. A filter for CONNECTIVITY_CHANGE gets the current state as the sticky broadcast
+        /// does on a device: once the main thread is free, that is, after the running lifecycle
+        /// call, or at once outside one.
         /// </summary>
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {
@@ -51,7 +52,7 @@ namespace Android.Content
             if (!filter.Actions.Contains(Net.ConnectivityManager.ConnectivityAction))
                 return null;
             var intent = new Intent().SetAction(Net.ConnectivityManager.ConnectivityAction);
-            receiver.OnReceive(this, intent);
+            App.Activity.Post(() => receiver.OnReceive(this, intent));
             return intent;
         }
     }

@@ -8,6 +8,8 @@ using Android.Content;
 using Android.OS;
 using StandIn.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(FFImageLoading.Forms.CachedImage), typeof(FFImageLoading.Forms.Platform.CachedImageRenderer))]
+
 namespace Firebase.Iid
 {
     public class FirebaseInstanceIdService : Service

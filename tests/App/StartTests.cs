@@ -33,6 +33,8 @@ namespace Tests.App
             Assert.NotNull(DependencyService.Get<IImageManipulator>());
             Assert.Contains(Records.Receivers, r => r.Receiver is Bravatec.Xamarin.Shell.Droid.ConnectionChangeReceiver);
             Assert.True(Records.Channels.ContainsKey(MainActivity.CHANNEL_ID));
+            // the current connectivity reaches the new app's data manager once start-up is done
+            Assert.True(Bravatec.Xamarin.Forms.Menu.Menu.DataManager.DataAccess.hasNetwork);
             Assert.Equal("welmerel-app-key", Options.ApplicationKey);
             var navigation = Assert.IsType<NavigationPage>(Application.Current.MainPage);
             Assert.IsType<Bravatec.Xamarin.Forms.Menu.Menu>(navigation.CurrentPage);

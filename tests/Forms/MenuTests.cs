@@ -9,6 +9,7 @@ using Tests.Helpers;
 using Xamarin.Forms;
 using Xunit;
 using static Tests.Forms.FormsSupport;
+using static Tests.Helpers.Wait;
 using AppMenu = Bravatec.Xamarin.Forms.Menu.Menu;
 using MenuContainerPage = Bravatec.Xamarin.Forms.Menu.MenuContainerPage;
 
