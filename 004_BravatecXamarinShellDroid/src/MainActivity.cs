@@ -370,8 +370,8 @@ namespace Bravatec.Xamarin.Shell.Droid
 
             try
             {
-                // Registration needs the activity and its saved state. Both calls are wrapped so a
-                // startup failure does not stop the activity.
+                // Registration needs the activity; the saved state may be null. Both calls are
+                // wrapped so a startup failure does not stop the activity.
                 HelperMethods.Register(this, savedInstanceState);
                 HelperMethods.RegisterAppCenter(Android.App.Application.Context.Resources.GetString(Resource.String.AppSecret), null);
             }
