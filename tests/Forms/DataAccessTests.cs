@@ -175,6 +175,32 @@ namespace Tests.Forms
             Assert.Equal(message.StartsWith("Password has been") ? next : "Welcome-101", backend.Server.User("alice").Password);
         }
 
+        [Fact]
+        public async Task AVerificationCodeSetsTheNewPasswordOnlyOnce()
+        {
+            using var backend = new BackendScope();
+            TestPlatform.StartMainActivity();
+            var dataManager = AppMenu.DataManager;
+            dataManager.SessionId = "session-alice";
+            var alerts = new List<string>();
+            foreach (var next in new[] { "Verified-301", "Verified-302" })
+            {
+                var page = new ChangePassword(dataManager, Alice, verification: new GenericVerification { Code = "482913" });
+                await ((NavigationPage)Application.Current.MainPage).PushAsync(page);
+                var entries = Find<Entry>(page).ToList();
+                Assert.Equal(2, entries.Count);
+                (entries[0].Text, entries[1].Text) = (next, next);
+
+                Find<Button>(page).Single().SendClicked();
+
+                Assert.True(WaitFor(() => Records.Alerts.Any(a => a.Page == page)));
+                alerts.Add(Records.Alerts.Single(a => a.Page == page).Message);
+            }
+
+            Assert.Equal(new[] { "Password has been changed successfully!", "Failed to change password, please try again later." }, alerts);
+            Assert.Equal("Verified-301", backend.Server.User("alice").Password);
+        }
+
         // J42
         [Fact]
         public void CoursesListsTheSignedInUsersProducts()
