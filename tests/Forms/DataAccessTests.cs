@@ -182,11 +182,14 @@ namespace Tests.Forms
             TestPlatform.StartMainActivity();
             var dataManager = AppMenu.DataManager;
             dataManager.SessionId = "session-alice";
+            var navigation = (NavigationPage)Application.Current.MainPage;
+            var login = new ContentPage { Title = "Login" };
+            await navigation.PushAsync(login);
             var alerts = new List<string>();
             foreach (var next in new[] { "Verified-301", "Verified-302" })
             {
                 var page = new ChangePassword(dataManager, Alice, verification: new GenericVerification { Code = "482913" });
-                await ((NavigationPage)Application.Current.MainPage).PushAsync(page);
+                await navigation.PushAsync(page);
                 var entries = Find<Entry>(page).ToList();
                 Assert.Equal(2, entries.Count);
                 (entries[0].Text, entries[1].Text) = (next, next);
@@ -195,6 +198,8 @@ namespace Tests.Forms
 
                 Assert.True(WaitFor(() => Records.Alerts.Any(a => a.Page == page)));
                 alerts.Add(Records.Alerts.Single(a => a.Page == page).Message);
+                // a changed password returns to the login page; a failure stays
+                Assert.True(alerts.Count == 1 ? WaitFor(() => navigation.CurrentPage == login) : navigation.CurrentPage == page);
             }
 
             Assert.Equal(new[] { "Password has been changed successfully!", "Failed to change password, please try again later." }, alerts);
