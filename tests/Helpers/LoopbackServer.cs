@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -31,10 +30,7 @@ namespace Tests.Helpers
             _handler = handler;
             for (int attempt = 0; ; attempt++)
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
+                int port = TestPlatform.FreePort();
                 _listener = new HttpListener();
                 _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
                 try { _listener.Start(); BaseUrl = $"http://127.0.0.1:{port}"; break; }
