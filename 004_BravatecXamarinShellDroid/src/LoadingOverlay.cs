@@ -38,7 +38,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             var relativeLayout = new RelativeLayout(Context);
 
             // An alpha of 0.95 gives a nearly opaque grey that hides the page underneath.
-            relativeLayout.SetBackgroundColor(global::Xamarin.Forms.Color.FromRgba(203, 203, 203, 0.95).ToAndroid());
+            relativeLayout.SetBackgroundColor(global::Xamarin.Forms.Color.FromRgb(203, 203, 203).MultiplyAlpha(0.95).ToAndroid());
 
             var progressbar = new ProgressBar(Context)
             {

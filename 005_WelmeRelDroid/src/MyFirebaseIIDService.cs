@@ -48,7 +48,7 @@ namespace WelmeRel.Droid
 
                 Log.Debug(TAG, $"Successful registration of ID {regID}");
 
-                SettingsManager settings = new SettingsManager();
+                SettingsManager_Prilevio settings = new SettingsManager_Prilevio();
                 // Stores the device id, not the FCM token, under "UserToken".
                 settings.Save("UserToken", Plugin.DeviceInfo.CrossDeviceInfo.Current.Id);
             }

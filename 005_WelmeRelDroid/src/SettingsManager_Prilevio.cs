@@ -22,7 +22,7 @@ namespace WelmeRel.Droid
     /// Android implementation of ISettingsManager_Prilevio. Passwords, loading and connection status
     /// are passed through to Bravatec.Xamarin.Droid.SettingsManager.
     /// </summary>
-    public class SettingsManager_Prilevio : ISettingsManager_Prilevio, ISettingsManager
+    public class SettingsManager_Prilevio : ISettingsManager_Prilevio
     {
         SQLiteConnection _connection;
         MediaPicker mp;

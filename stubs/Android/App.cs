@@ -239,7 +239,10 @@ namespace Android.App
             _picker = new Widget.TimePicker(context) { Hour = hourOfDay, Minute = minute };
         }
 
-        public virtual void UpdateTime(int hourOfDay, int minuteOfHour)
+        public virtual void UpdateTime(int hourOfDay, int minuteOfHour) => Pick(hourOfDay, minuteOfHour);
+
+        /// <summary>The picker takes h:m, as a user's turn of it does, and reports them to OnTimeChanged.</summary>
+        internal void Pick(int hourOfDay, int minuteOfHour)
         {
             _picker.Hour = hourOfDay;
             _picker.Minute = minuteOfHour;

@@ -192,10 +192,10 @@ namespace StandIn.Android
             return (global::Android.Views.View)renderer;
         }
 
-        /// <summary>The user sets h:m on the dialog's picker (UpdateTime) and presses OK.</summary>
+        /// <summary>The user turns the dialog's picker to h:m (real minutes, through OnTimeChanged) and presses OK.</summary>
         public static void SetTime(TimePickerDialog dialog, int hour, int minute)
         {
-            dialog.UpdateTime(hour, minute);
+            dialog.Pick(hour, minute);
             dialog.Press(DialogButtonType.Positive);
         }
 

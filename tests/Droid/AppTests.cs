@@ -181,7 +181,9 @@ namespace Tests.Droid
             var dialog = Assert.Single(Records.Dialogs);
             Assert.True(dialog.IsShowing);
             Assert.False(dialog.Cancelable);
-            var spinner = Assert.IsType<ProgressBar>(Assert.IsType<RelativeLayout>(dialog.ContentView).GetChildAt(0));
+            var layout = Assert.IsType<RelativeLayout>(dialog.ContentView);
+            Assert.Equal((203, 203, 203, 242), (layout.BackgroundColor.Value.R, layout.BackgroundColor.Value.G, layout.BackgroundColor.Value.B, layout.BackgroundColor.Value.A));
+            var spinner = Assert.IsType<ProgressBar>(layout.GetChildAt(0));
             Assert.True(spinner.Indeterminate);
             Assert.Equal((100, 100), (spinner.LayoutParameters.Width, spinner.LayoutParameters.Height));
             Assert.True(overlay.ChangeOverlayText("Loading"));

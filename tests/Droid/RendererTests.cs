@@ -176,6 +176,7 @@ namespace Tests.Droid
         // J59
         [Theory]
         [InlineData(14, 40, "14:30")]
+        [InlineData(10, 59, "10:45")]
         [InlineData(null, null, "09:45")]
         public void TheIntervalPickerSetsTimesOnQuarterHourSteps(int? hour, int? minute, string shown)
         {
