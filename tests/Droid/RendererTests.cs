@@ -195,5 +195,19 @@ namespace Tests.Droid
             Assert.Equal(shown, text.Text);
             Assert.Equal(TimeSpan.Parse(shown), element.Time);
         }
+
+        [Fact]
+        public void CancellingTheIntervalPickerKeepsTheOldTime()
+        {
+            TestPlatform.StartMainActivity();
+            var element = new TimePickerInterval { Time = new TimeSpan(9, 50, 0) };
+            var text = Control<EditText>(Host.AttachRenderer(element));
+
+            text.PerformClick();
+            Host.PressDialogButton(Assert.Single(Records.Dialogs), DialogButtonType.Negative);
+
+            Assert.Equal("09:50", text.Text);
+            Assert.Equal(new TimeSpan(9, 50, 0), element.Time);
+        }
     }
 }
