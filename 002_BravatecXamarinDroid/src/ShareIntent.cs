@@ -22,7 +22,9 @@ namespace Bravatec.Xamarin.Droid
             }
             try
             {
-                var bitmap = DownloadImage(textToShare);
+                var bitmap = await System.Threading.Tasks.Task.Run(() => DownloadImage(textToShare));
+                if (bitmap == null)
+                    throw new System.IO.InvalidDataException("No image at " + textToShare);
                 string fileName = global::Android.Provider.MediaStore.Images.Media.InsertImage(Application.Context.ContentResolver, bitmap, Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
 
                 if (fileName == null)

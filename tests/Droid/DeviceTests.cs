@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Net;
@@ -173,20 +175,45 @@ namespace Tests.Droid
         {
             var activity = TestPlatform.StartMainActivity();
             var jpeg = DroidSupport.Jpeg(60, 40);
+            using var arrived = new ManualResetEventSlim();
             using var server = new LoopbackServer(ctx =>
             {
+                arrived.Wait(5000);
                 ctx.Response.ContentLength64 = jpeg.Length;
                 return ctx.Response.OutputStream.WriteAsync(jpeg, 0, jpeg.Length);
             });
 
             DependencyService.Get<IShareable>().OpenShareIntent(server.BaseUrl + "/images/badge.jpg");
 
-            var started = Assert.Single(Records.StartedActivities);
+            // The tap returns while the image is still on its way.
+            Assert.Empty(Records.StartedActivities);
+            arrived.Set();
+            Assert.True(Wait.WaitFor(() => Records.StartedActivities.Count == 1));
+            var started = Records.StartedActivities[0];
             Assert.Same(activity, started.Caller);
             var send = (Intent)started.Intent.Extras[Intent.ExtraIntent];
             Assert.Equal((Intent.ActionSend, "image/jpeg"), (send.Action, send.Type));
             var stored = DroidSupport.Size(File.ReadAllBytes(DeviceState.ContentRows[send.Extras[Intent.ExtraStream].ToString()]));
             Assert.Equal((60, 40), (stored.Width, stored.Height));
+        }
+
+        [Fact]
+        public void AnEmptyDownloadEndsTheShareWithoutTheStorageAlert()
+        {
+            TestPlatform.StartMainActivity();
+            var jpeg = DroidSupport.Jpeg(60, 40);
+            using var server = new LoopbackServer(ctx => ctx.Request.RawUrl == "/empty" ? Task.CompletedTask : ctx.Response.OutputStream.WriteAsync(jpeg, 0, jpeg.Length));
+            var share = DependencyService.Get<IShareable>();
+
+            share.OpenShareIntent(server.BaseUrl + "/empty");
+
+            // A share is taken only once the one before has ended.
+            Assert.True(Wait.WaitFor(() =>
+            {
+                if (Records.StartedActivities.Count == 0) share.OpenShareIntent(server.BaseUrl + "/images/badge.jpg");
+                return Records.StartedActivities.Count == 1;
+            }));
+            Assert.Empty(Records.Alerts);
         }
 
         [Theory]
