@@ -185,11 +185,11 @@ namespace Android.Text
     {
     }
 
-    /// <summary>Spanned text keeps the HTML; its string is the text without tags.</summary>
+    /// <summary>Spanned text keeps the HTML; its string is the text without tags. Null source throws, as on a device.</summary>
     public static class Html
     {
-        public static ISpanned FromHtml(string source) => new Spanned(source);
-        public static ISpanned FromHtml(string source, FromHtmlOptions flags) => new Spanned(source);
+        public static ISpanned FromHtml(string source) => new Spanned(source ?? throw new Java.Lang.NullPointerException());
+        public static ISpanned FromHtml(string source, FromHtmlOptions flags) => new Spanned(source ?? throw new Java.Lang.NullPointerException());
 
         class Spanned : ISpanned
         {
@@ -235,6 +235,10 @@ namespace Java.Lang
     }
 
     public class OutOfMemoryError : Exception
+    {
+    }
+
+    public class NullPointerException : Exception
     {
     }
 }

@@ -41,6 +41,7 @@ namespace Tests.Droid
 
             Assert.Equal("Fish & chips", renderer.Control.Text);
             Assert.Equal(buffer, renderer.Control.TextBufferType);
+            Assert.Equal("", Control<TextView>(Host.AttachRenderer(new HtmlLabel())).Text);
         }
 
         // J31

@@ -27,7 +27,7 @@ namespace Bravatec.Xamarin.Droid.Renderers
             if (ctl == null)
                 return;
 
-            var text = ctl.Text;
+            var text = ctl.Text ?? "";
             // From API 24 the overload with flags is used; ModeLegacy keeps the parsing of the
             // older call.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
