@@ -15,7 +15,7 @@ namespace Bravatec.Xamarin.Droid
         {
             base.OnElementChanged(e);
 
-            if (e.OldElement == null)
+            if (e.NewElement != null)
             {
                 LineSpacingLabel = (Label) Element;
             }

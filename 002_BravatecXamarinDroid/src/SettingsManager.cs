@@ -90,7 +90,7 @@ namespace Bravatec.Xamarin.Droid
         {
             var connectivityManager = (ConnectivityManager) global::Android.App.Application.Context.GetSystemService(Context.ConnectivityService);
             var wifiNetworkInfo = connectivityManager.GetNetworkInfo(ConnectivityType.Wifi);
-            if (wifiNetworkInfo.IsConnected)
+            if (wifiNetworkInfo != null && wifiNetworkInfo.IsConnected)
             {
                 return "wifi";
             }

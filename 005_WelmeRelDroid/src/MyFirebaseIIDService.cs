@@ -55,6 +55,7 @@ namespace WelmeRel.Droid
             catch (System.Exception ex)
             {
                 var s = ex.ToString();
+                Log.Debug(TAG, $"Failed registration: {s}");
             }
         }
     }
