@@ -32,6 +32,14 @@ namespace Tests.Core
             Assert.True(owner.Settings.IsAdmin);
         }
 
+        [Fact]
+        public void AStoredOwnerIsReadOnceWhenTheCreatorComesFirst()
+        {
+            var conversation = JsonConvert.DeserializeObject<Conversation>("{\"creator\":{\"objectId\":5,\"objectType\":109},\"members\":[{\"objectId\":5,\"objectType\":109,\"settings\":{\"isOwner\":true}}]}");
+
+            Assert.Equal(5, Assert.Single(conversation.Members).Id);
+        }
+
         [Theory]
         [InlineData(true, TableType.Groups)]
         [InlineData(false, TableType.User)]

@@ -31,7 +31,9 @@ namespace Bravatec.Core.Models.CosmosDB.Conversation
         }
 
         private List<Member> _members;
-        [JsonProperty("members")]
+        // Replace, so a read builds its own list and goes through the setter instead of appending
+        // to the owner list the getter may create.
+        [JsonProperty("members", ObjectCreationHandling = ObjectCreationHandling.Replace)]
         public List<Member> Members
         {
             // Reading Members from an empty or null list may create the creator's owner entry, so
