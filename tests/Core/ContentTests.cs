@@ -118,6 +118,24 @@ namespace Tests.Core
         public void ConverterTakesContentTypesAndTheirCollections(Type type, bool expected)
             => Assert.Equal(expected, new IContentConverter().CanConvert(type));
 
+        private class Holder
+        {
+            [JsonConverter(typeof(AutoTypeConverter))]
+            public BaseContent Content { get; set; }
+        }
+
+        [Fact]
+        public void AutoTypeReadsTheNamedContentAndLeavesTheSerializerAsItWas()
+        {
+            var serializer = JsonSerializer.CreateDefault();
+            const string json = "{\"Content\":{\"$type\":\"Bravatec.Core.Models.Content.TextContent, Bravatec.Core\",\"contentType\":1,\"value\":\"hi\"}}";
+
+            var holder = serializer.Deserialize<Holder>(new JsonTextReader(new System.IO.StringReader(json)));
+
+            Assert.Equal("hi", Assert.IsType<TextContent>(holder.Content).Normalize());
+            Assert.Equal(TypeNameHandling.None, serializer.TypeNameHandling);
+        }
+
         // J13
         [Fact]
         public void ContentNormalisesAndRejectsAWrongType()
