@@ -2,6 +2,7 @@ using Bravatec.Core.Enums;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace Bravatec.Core.Exceptions
 {
@@ -40,9 +41,9 @@ namespace Bravatec.Core.Exceptions
 
                     if (exceptionType.IsSubclassOf(typeof(Exception)))
                     {
-                        // Constructor arguments are (code) or (code, message). The target type
-                        // needs a matching constructor, otherwise Activator throws
-                        // MissingMethodException.
+                        // Constructor arguments are (code) or (code, message); optional parameters
+                        // left out take their defaults. The target type needs a matching
+                        // constructor, otherwise Activator throws MissingMethodException.
                         objects.Add(this.Code);
                         if (!String.IsNullOrWhiteSpace(this.Message))
                         {
@@ -50,7 +51,7 @@ namespace Bravatec.Core.Exceptions
                         }
                     }
 
-                    exception = (Exception)Activator.CreateInstance(exceptionType, objects.ToArray());
+                    exception = (Exception)Activator.CreateInstance(exceptionType, BindingFlags.CreateInstance | BindingFlags.Public | BindingFlags.Instance | BindingFlags.OptionalParamBinding, null, objects.ToArray(), null);
 
                     // Data is attached only to BaseException subclasses; other exception types
                     // drop it.
