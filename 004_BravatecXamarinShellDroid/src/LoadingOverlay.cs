@@ -31,8 +31,9 @@ namespace Bravatec.Xamarin.Shell.Droid
 
         void startShowOverlay()
         {
-            // Each call builds a new dialog and replaces the reference, so HideOverlay dismisses
-            // only the most recent one.
+            // Each call builds a new dialog and replaces the reference; a dialog still shown from
+            // an earlier call is dismissed first, so HideOverlay leaves none behind.
+            dialog?.Dismiss();
             dialog = new Dialog(Context, Android.Resource.Style.ThemeTranslucentNoTitleBar);
 
             var relativeLayout = new RelativeLayout(Context);

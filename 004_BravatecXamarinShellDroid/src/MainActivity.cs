@@ -462,14 +462,13 @@ namespace Bravatec.Xamarin.Shell.Droid
 
                         ExifInterface exifInterface = new ExifInterface(picturesPath);
                         Matrix matrix2 = new Matrix();
-                        // A missing tag reads as 0, which is Undefined, and that case rotates by
-                        // -90. Rotate90 and other unlisted values reach the default case, which
-                        // rotates by 90. Flip and transpose values are left unrotated.
+                        // A missing tag reads as 0, which is Undefined, and stays unrotated.
+                        // Rotate90 and other unlisted values reach the default case, which rotates
+                        // by 90. Flip and transpose values are left unrotated.
                         Android.Media.Orientation orientation = (Android.Media.Orientation)exifInterface.GetAttributeInt(ExifInterface.TagOrientation, 0);
                         switch (orientation)
                         {
                             case Android.Media.Orientation.Undefined:
-                                matrix2.PreRotate(-90);
                                 break;
                             case Android.Media.Orientation.Rotate180:
                                 matrix2.PreRotate(180);

@@ -195,6 +195,20 @@ namespace Tests.Droid
             Assert.False(overlay.ChangeOverlayText("Later"));
         }
 
+        [Fact]
+        public void HidingTheOverlayAfterTwoShowsLeavesNoDialogShown()
+        {
+            TestPlatform.StartMainActivity();
+            var overlay = DependencyService.Get<ILoadingOverlayControl>(DependencyFetchTarget.NewInstance);
+
+            overlay.ShowOverlay();
+            overlay.ShowOverlay();
+            overlay.HideOverlay();
+
+            Assert.Equal(2, Records.Dialogs.Count);
+            Assert.All(Records.Dialogs, d => Assert.False(d.IsShowing));
+        }
+
         // J56
         [Fact]
         public void TheLocationIsTheFirstProvidersLastFixElseThePreviousOne()

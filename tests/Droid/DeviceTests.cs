@@ -35,7 +35,7 @@ namespace Tests.Droid
         [InlineData(1, 350, 700)]
         [InlineData(3, 350, 700)]
         [InlineData(6, 700, 350)]
-        [InlineData(null, 700, 350)]
+        [InlineData(null, 350, 700)]
         public void APickedPhotoArrivesAsAJpegScaledTo700HighAndTurnedByItsExifTag(int? orientation, int width, int height)
         {
             var activity = TestPlatform.StartMainActivity();
