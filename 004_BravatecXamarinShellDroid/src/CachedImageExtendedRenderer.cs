@@ -12,6 +12,8 @@ namespace Bravatec.Xamarin.Shell.Droid
     /// </summary>
     public class CachedImageExtendedRenderer : CachedImageRenderer
     {
+        System.EventHandler<LongClickEventArgs> _longClick;
+
         /// <summary>
         /// Raises the element changed event.
         /// </summary>
@@ -19,6 +21,7 @@ namespace Bravatec.Xamarin.Shell.Droid
         protected override void OnElementChanged(global::Xamarin.Forms.Platform.Android.ElementChangedEventArgs<CachedImage> e)
         {
             base.OnElementChanged(e);
+            LongClick -= _longClick;
             
             if (e.NewElement == null)
             {
@@ -33,9 +36,9 @@ namespace Bravatec.Xamarin.Shell.Droid
                 return;
             }
             
-            // The handler captures this element and passes it as the sender; it is not removed
-            // here when the element changes.
-            LongClick += (sender, ea) =>
+            // The handler captures this element and passes it as the sender; it is removed above
+            // when the element changes.
+            LongClick += _longClick = (sender, ea) =>
             {
                 cachedImageExtended.OnLongPress(cachedImageExtended, ea);
             };

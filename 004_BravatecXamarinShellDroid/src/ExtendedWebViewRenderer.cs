@@ -78,11 +78,11 @@ namespace Bravatec.Xamarin.Shell.Droid
 
                         if (dataManager != null)
                         {
-                            url = Uri.UnescapeDataString(url);
+                            var decodedUrl = Uri.UnescapeDataString(url);
 
                             // The file name is the text after the last slash, taken from the
                             // decoded link.
-                            var fileName = url.Substring((url.LastIndexOf("/") + 1));
+                            var fileName = decodedUrl.Substring((decodedUrl.LastIndexOf("/") + 1));
 
                             var containerName = url.ToLower().Contains("/xconsole/documents/") ? "documents" : "resources";
 

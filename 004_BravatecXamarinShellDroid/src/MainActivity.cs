@@ -172,6 +172,8 @@ namespace Bravatec.Xamarin.Shell.Droid
     /// </summary>
     public class MyWebViewFullScreenRenderer : WebViewRenderer
     {
+        EventHandler<LongClickEventArgs> _longClick;
+
         protected override void OnElementChanged(ElementChangedEventArgs<global::Xamarin.Forms.WebView> e)
         {
             base.OnElementChanged(e);
@@ -184,6 +186,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             base.Control.SetWebViewClient(new Client((Bravatec.Xamarin.Forms.MyWebViewFullScreen)this.Element));
             base.Control.Settings.DisplayZoomControls = true;
             base.Control.Settings.BuiltInZoomControls = true;
+            LongClick -= _longClick;
 
             if (e.NewElement == null)
                 return;
@@ -192,9 +195,9 @@ namespace Bravatec.Xamarin.Shell.Droid
             if (webView == null)
                 return;
 
-            // A new handler is added each time a new element attaches. It forwards the long press
-            // to the shared element.
-            LongClick += (object sender, LongClickEventArgs ea) => {
+            // The handler of the earlier element is removed above; this one forwards the long
+            // press to the new element.
+            LongClick += _longClick = (object sender, LongClickEventArgs ea) => {
                 webView.OnLongPress(webView, ea);
             };
 
@@ -491,13 +494,17 @@ namespace Bravatec.Xamarin.Shell.Droid
                         if (bitmap_.Height > 700)
                         {
                             double scale = 700.0 / Convert.ToDouble(bitmap_.Height);
+                            Bitmap decoded = bitmap_;
                             bitmap_ = Bitmap.CreateScaledBitmap(bitmap_, Convert.ToInt32(Convert.ToDouble(bitmap_.Width) * scale),
                                                                          Convert.ToInt32(Convert.ToDouble(bitmap_.Height) * scale), false);
+                            decoded.Recycle();
                         }
                         // Rotation is applied after scaling. At quality 100, the size reduction
                         // comes only from sampling and scaling.
-                        Bitmap.CreateBitmap(bitmap_, 0, 0, bitmap_.Width, bitmap_.Height, matrix2, false).
-                                               Compress(Bitmap.CompressFormat.Jpeg, 100/*can be 0-100*/, memoryStream);
+                        Bitmap rotated = Bitmap.CreateBitmap(bitmap_, 0, 0, bitmap_.Width, bitmap_.Height, matrix2, false);
+                        rotated.Compress(Bitmap.CompressFormat.Jpeg, 100/*can be 0-100*/, memoryStream);
+                        rotated.Recycle();
+                        bitmap_.Recycle();
                         this.MediaPickerNonVideo.ImageBytes = memoryStream.ToArray();
                         this.MediaPickerNonVideo.FileExtension = ".jpg";
                         this.MediaPickerNonVideo.OnItemSelected(EventArgs.Empty);
@@ -517,6 +524,7 @@ namespace Bravatec.Xamarin.Shell.Droid
                             {
                                 uri2 = cursor.GetString(dataColumnIndex);
                             }
+                            cursor.Close();
                             if (string.IsNullOrWhiteSpace(uri2))
                                 return;
                             using (System.IO.Stream imageBytes1 = this.ContentResolver.OpenInputStream(Android.Net.Uri.Parse("file://" + uri2)))
@@ -539,6 +547,8 @@ namespace Bravatec.Xamarin.Shell.Droid
                                 }
                             }
                         }
+                        else
+                            cursor?.Close();
                     }
                 }
             }

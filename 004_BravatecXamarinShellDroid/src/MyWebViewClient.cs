@@ -45,11 +45,11 @@ namespace Bravatec.Xamarin.Shell.Droid
                     if (dataManager != null)
                     {
                         // The file name is sent decoded, so "a%20b.pdf" becomes "a b.pdf".
-                        url = Uri.UnescapeDataString(url);
+                        var decodedUrl = Uri.UnescapeDataString(url);
 
                         // The file name is the text after the last slash; a link ending in "/"
                         // gives an empty name.
-                        var fileName = url.Substring((url.LastIndexOf("/") + 1));
+                        var fileName = decodedUrl.Substring((decodedUrl.LastIndexOf("/") + 1));
 
                         var containerName = url.ToLower().Contains("/xconsole/documents/") ? "documents" : "resources";
 

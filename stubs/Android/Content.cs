@@ -270,6 +270,7 @@ namespace Android.Database
         int GetColumnIndex(string columnName);
         int GetColumnIndexOrThrow(string columnName);
         string GetString(int columnIndex);
+        void Close();
     }
 
     /// <summary>One row with the single column "_data".</summary>
@@ -300,6 +301,10 @@ namespace Android.Database
             if (_position != 0 || columnIndex != 0)
                 throw new IndexOutOfRangeException();
             return _data;
+        }
+
+        public void Close()
+        {
         }
 
         public void Dispose()

@@ -99,6 +99,11 @@ namespace Android.Graphics
             return new Bitmap(result);
         }
 
+        public void Recycle()
+        {
+            Skia.Dispose();
+        }
+
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             var skFormat = format == CompressFormat.Png ? SKEncodedImageFormat.Png : format == CompressFormat.Webp ? SKEncodedImageFormat.Webp : SKEncodedImageFormat.Jpeg;

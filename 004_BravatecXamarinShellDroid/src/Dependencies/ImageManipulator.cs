@@ -35,6 +35,8 @@ namespace Bravatec.Xamarin.Shell.Droid.Dependencies
 
                 // The output is always JPEG at quality 25 of 100, so any transparency is lost.
                 rotatedImage.Compress(Bitmap.CompressFormat.Jpeg, 25, ms);
+                rotatedImage.Recycle();
+                bmp.Recycle();
 
                 return ms.ToArray();
             }
