@@ -2,6 +2,7 @@ namespace Bravatec.Xamarin.Forms
 {
     using Bravatec.Xamarin.Forms;
     using System;
+    using System.Globalization;
     using System.Linq;
     using global::Xamarin.Forms;
 
@@ -32,11 +33,6 @@ namespace Bravatec.Xamarin.Forms
         private double _FontSize;
 
         /// <summary>
-        /// background color
-        /// </summary>
-        private Color _BackgroundColor;
-
-        /// <summary>
         /// horizontal alignment
         /// </summary>
         private TextAlignment _HorizontalTextAlignment;
@@ -55,11 +51,6 @@ namespace Bravatec.Xamarin.Forms
         /// how do we need to deal with long text lines
         /// </summary>
         private LineBreakMode _LineBreakMode;
-
-        /// <summary>
-        /// webview height we want
-        /// </summary>
-        private double _HeightRequest;
         #endregion
 
         #region Properties
@@ -105,10 +96,10 @@ namespace Bravatec.Xamarin.Forms
         /// <summary>
         /// gets/sets the background color
         /// </summary>
-        public Color BackgroundColor
+        public new Color BackgroundColor
         {
-            get { return this._BackgroundColor; }
-            set { this._BackgroundColor = value; this.GenerateView(); }
+            get { return base.BackgroundColor; }
+            set { base.BackgroundColor = value; }
         }
 
         /// <summary>
@@ -148,13 +139,13 @@ namespace Bravatec.Xamarin.Forms
         }
 
         /// <summary>
-        /// This hides the HeightRequest inherited from the layout, so it sizes only the inner web
-        /// view, and only when the call goes through an HtmlView reference.
+        /// The layout's own HeightRequest (-1, automatic, by default), which also sizes the inner
+        /// web view; OnPropertyChanged rebuilds the view when it or BackgroundColor changes.
         /// </summary>
-        public double HeightRequest
+        public new double HeightRequest
         {
-            get { return this._HeightRequest; }
-            set { this._HeightRequest = value; this.GenerateView(); }
+            get { return base.HeightRequest; }
+            set { base.HeightRequest = value; }
         }
         #endregion
 
@@ -189,12 +180,12 @@ namespace Bravatec.Xamarin.Forms
             this._FontFamily = fontFamily;
             // With no font size given, it takes the default size of a freshly made Label.
             this._FontSize = fontSize != null ? fontSize.GetValueOrDefault() : new Label().FontSize;
-            this._BackgroundColor = backgroundColor != null ? backgroundColor.GetValueOrDefault() : Color.White;
+            this.BackgroundColor = backgroundColor != null ? backgroundColor.GetValueOrDefault() : Color.White;
             this._HorizontalTextAlignment = horizonalAlign != null ? horizonalAlign.GetValueOrDefault() : TextAlignment.Start;
             this._VerticalTextAlignment = verticalAlign != null ? verticalAlign.GetValueOrDefault() : TextAlignment.Start;
             this._FontAttributes = fontAttributes != null ? fontAttributes.GetValueOrDefault() : FontAttributes.None;
-            // Only text, height and the web view width reach the rendered view; colour, font,
-            // alignment and line break settings are stored but not applied to the HTML.
+            // Text colour, font, size, horizontal alignment and font attributes reach the HTML as
+            // the body style; vertical alignment and line break settings are stored but not applied.
             this._LineBreakMode = lineBreakMode != null ? lineBreakMode.GetValueOrDefault() : LineBreakMode.NoWrap;
 
             this.GenerateView(true);
@@ -212,6 +203,30 @@ namespace Bravatec.Xamarin.Forms
         #endregion
 
         #region Methods
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == HeightRequestProperty.PropertyName || propertyName == BackgroundColorProperty.PropertyName) { this.GenerateView(); }
+        }
+
+        /// <summary>
+        /// the text settings as the body style, ahead of the html so that its own styles still win
+        /// </summary>
+        private string TextStyle()
+        {
+            var style = "text-align:" + this._HorizontalTextAlignment.ToString().ToLower() + ";";
+            if (!this._TextColor.IsDefault)
+            {
+                style += string.Format(CultureInfo.InvariantCulture, "color:rgba({0:0},{1:0},{2:0},{3});",
+                    this._TextColor.R * 255, this._TextColor.G * 255, this._TextColor.B * 255, this._TextColor.A);
+            }
+            if (this._FontFamily != null) { style += "font-family:" + this._FontFamily + ";"; }
+            if (this._FontSize > 0) { style += string.Format(CultureInfo.InvariantCulture, "font-size:{0}px;", this._FontSize); }
+            if (this._FontAttributes.HasFlag(FontAttributes.Bold)) { style += "font-weight:bold;"; }
+            if (this._FontAttributes.HasFlag(FontAttributes.Italic)) { style += "font-style:italic;"; }
+            return "<style>body{" + style + "}</style>";
+        }
+
         /// <summary>
         /// generates the web view displaying the html text
         /// </summary>
@@ -230,10 +245,11 @@ namespace Bravatec.Xamarin.Forms
             {
                 Source = new HtmlWebViewSource
                 {
-                    Html = this._Text,
+                    Html = this.TextStyle() + this._Text,
                 },
                 WidthRequest = 200,
-                HeightRequest = this._HeightRequest,
+                HeightRequest = this.HeightRequest,
+                BackgroundColor = this.BackgroundColor,
             });
         }
         #endregion
