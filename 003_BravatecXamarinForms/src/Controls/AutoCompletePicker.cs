@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Xamarin.Forms;
 
@@ -31,6 +32,11 @@ namespace Bravatec.Xamarin.Forms.Controls
         private readonly int RowHeight;
 
         public string Text;
+
+        /// <summary>
+        /// The text of the last picked suggestion, kept while the box still shows it.
+        /// </summary>
+        private string PickedText;
 
         public event EventHandler<AutoCompleteTextChangedEventArgs> TextChanged;
         public event EventHandler<AutoCompleteItemSelectedEventArgs> ItemSelected;
@@ -84,13 +90,38 @@ namespace Bravatec.Xamarin.Forms.Controls
             Main.Children.Add(searchGrid);
             Main.Children.Add(Suggestions);
 
-            // Polls Refresh every second and never stops, because the callback returns true. This
-            // catches changes to ItemSource that raise no event.
+            // Polls Refresh every second while the control is on a page of the app. This catches
+            // changes to ItemSource that raise no event.
+            StartPolling();
+        }
+
+        /// <summary>
+        /// Off the app's pages (for example once its page is closed) the timer stops, and it starts
+        /// again when the part of the tree that was cut off is attached again.
+        /// </summary>
+        void StartPolling()
+        {
             Device.StartTimer(TimeSpan.FromSeconds(1), () =>
             {
-                Refresh();
-                return true;
+                Element root = this;
+                while (root.Parent != null)
+                    root = root.Parent;
+                if (root is Application)
+                {
+                    Refresh();
+                    return true;
+                }
+                root.PropertyChanged += ResumePolling;
+                return false;
             });
+        }
+
+        void ResumePolling(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Parent))
+                return;
+            ((Element)sender).PropertyChanged -= ResumePolling;
+            StartPolling();
         }
 
         public void Clear()
@@ -100,16 +131,18 @@ namespace Bravatec.Xamarin.Forms.Controls
         }
 
         /// <summary>
-        /// Hides the dropdown when there is no source, the query is shorter than two characters, or
-        /// nothing matches. Any exception is swallowed, so a failed refresh leaves the dropdown as
-        /// it was.
+        /// Hides the dropdown when there is no source, the query is shorter than two characters, it
+        /// is the suggestion just picked, or nothing matches. Any exception is swallowed, so a failed
+        /// refresh leaves the dropdown as it was.
         /// </summary>
         internal void Refresh()
         {
             try
             {
-                // A null SearchBox.Text throws here, and the catch swallows it.
-                if (ItemSource == null || ItemSource.Count == 0 || SearchBox.Text.Length < 2)
+                if (SearchBox.Text != PickedText)
+                    PickedText = null;
+                // A null SearchBox.Text counts as empty.
+                if (ItemSource == null || ItemSource.Count == 0 || (SearchBox.Text ?? "").Length < 2 || PickedText != null)
                 {
                     Suggestions.IsVisible = false;
                     return;
@@ -120,7 +153,10 @@ namespace Bravatec.Xamarin.Forms.Controls
                     Suggestions.IsVisible = false;
                     return;
                 }
-                Suggestions.ItemsSource = filteredList;
+                // The source is replaced only when the suggestions differ, so the rows and the scroll
+                // position stay while nothing changes.
+                if (!(Suggestions.ItemsSource is Dictionary<int, string> shown) || !shown.SequenceEqual(filteredList))
+                    Suggestions.ItemsSource = filteredList;
                 Suggestions.HeightRequest = 200;
                 if (Device.RuntimePlatform == Device.Android)
                 {
@@ -176,8 +212,9 @@ namespace Bravatec.Xamarin.Forms.Controls
             // raises ItemSelected.
             if (tappedObject.Key != -1)
             {
-                // Setting the text raises TextChanged and refreshes the list before ItemSelected
-                // fires.
+                // Setting the text raises TextChanged and refreshes the list, which the picked text
+                // now hides, before ItemSelected fires.
+                PickedText = tappedObject.Value;
                 SearchBox.Text = tappedObject.Value;
                 ItemSelected?.Invoke(this, new AutoCompleteItemSelectedEventArgs(tappedObject.Key, tappedObject.Value));
                 Suggestions.SelectedItem = null;
