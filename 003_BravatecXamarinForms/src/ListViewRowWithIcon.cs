@@ -116,9 +116,8 @@ namespace Bravatec.Xamarin.Forms
 		}
 
 		/// <summary>
-		/// Removes the old view only when the new one is null and the old one is still in RowStack;
-		/// otherwise any new view is added. A replaced view that is not null is not removed first.
-		/// Any exception is swallowed.
+		/// Removes the old view when it is still in RowStack, then adds any new view, so a replaced
+		/// view gives way to the new one. Any exception is swallowed.
 		/// </summary>
 		static void HandleCellProperyChanged(BindableObject bindable, object oldValue, object newValue)
 		{
@@ -129,11 +128,11 @@ namespace Bravatec.Xamarin.Forms
 					return;
 				if (oldValue == null && newValue == null)
 					return;
-				else if (newValue == null && oldValue != null && oldValue is View && cell.RowStack.Children.Contains((View)oldValue))
+				if (oldValue is View && cell.RowStack.Children.Contains((View)oldValue))
 				{
 					cell.RowStack.Children.Remove((View)oldValue);
 				}
-				else if (newValue is View)
+				if (newValue is View)
 				{
 					cell.RowStack.Children.Add((View)newValue);
 				}

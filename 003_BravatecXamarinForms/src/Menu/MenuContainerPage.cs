@@ -217,9 +217,11 @@ namespace Bravatec.Xamarin.Forms.Menu
             }
 
             menuData.TilesToRender = menuTiles;
-            // Throws when SidebarData is null, because the right-hand side is evaluated only after
-            // the member access.
-            menuData.SidebarData.ItemsToRender = hasMenuSideBar ? menuSidebar : null;
+            // Without sidebar data there is nothing to hand the filtered items to.
+            if (menuData.SidebarData != null)
+            {
+                menuData.SidebarData.ItemsToRender = hasMenuSideBar ? menuSidebar : null;
+            }
 
             if (page is MenuContainerPage)
             {
