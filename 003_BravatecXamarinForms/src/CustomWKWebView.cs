@@ -7,7 +7,7 @@ namespace Bravatec.Xamarin.Forms
     /// </summary>
     public class CustomWKWebView : WebView
     {
-        public static readonly BindableProperty UrlProperty = BindableProperty.Create("Url", typeof(string), typeof(MyWebView), default(string), BindingMode.OneWay);
+        public static readonly BindableProperty UrlProperty = BindableProperty.Create("Url", typeof(string), typeof(CustomWKWebView), default(string), BindingMode.OneWay);
 
         public string Url
         {

@@ -78,13 +78,13 @@ namespace Bravatec.Xamarin.Forms
             BoxView_Divider.SetBinding(VisualElement.IsVisibleProperty, "LoungersOn");
             G_Row.Children.Add(BoxView_Divider);
 
-            // This copies Label_Title.ClassId while the cell is being built, before any binding
-            // context exists, so the menu item does not receive the bound AppraisalAssignClassId.
+            // The menu item binds the same AppraisalAssignClassId as the title, so it identifies the
+            // row's item once the binding context is applied.
             var Action_Archive = new MenuItem
             {
-                ClassId = Label_Title.ClassId,
                 IsDestructive = true
             };
+            Action_Archive.SetBinding(ClassIdProperty, "AppraisalAssignClassId");
             Action_Archive.SetBinding(MenuItem.TextProperty, "ArchiveRestore");
             Action_Archive.SetBinding(MenuItem.CommandProperty, "ArchiveItem");
 

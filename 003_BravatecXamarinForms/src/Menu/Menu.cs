@@ -139,7 +139,7 @@ namespace Bravatec.Xamarin.Forms.Menu
 
             // With a fixed header, row 0 of menuContainer holds the header, so the scrolling
             // content goes into row 1 and the header stays put while the tiles scroll.
-            menuContainer.Children.Add(MenuData.CanScroll ? sView : tileGrid, 0, MenuData.FixedHeader ? 1 : 0);
+            menuContainer.Children.Add(MenuData.CanScroll ? sView : tileGrid, 0, MenuData.FixedHeader && MenuData.HasHeader && MenuData.Header != null && MenuData.HeaderRow != null ? 1 : 0);
             grid.Children.Add(menuContainer);
 
             Content = grid;
@@ -208,14 +208,15 @@ namespace Bravatec.Xamarin.Forms.Menu
             rows += numViews % rowElements == 0 ? 0 : 1;
 
             // The tile header takes row 0 of the inner grid, so the loop below starts at row 1 and
-            // the total grows by one to keep every tile row.
-            rows = MenuData.HasTileHeader ? rows + 1 : rows;
+            // the total grows by one to keep every tile row. It is there only when all three are set.
+            bool hasTileHeader = MenuData.HasTileHeader && MenuData.TileHeader != null && MenuData.TileHeaderRow != null;
+            rows = hasTileHeader ? rows + 1 : rows;
             Colors = MenuData.ColorPalette;
             int renderedTiles = 0;
 
             AddTileGridHeader(tileGridInner);
 
-            for (int rowIndex = (MenuData.HasTileHeader ? 1 : 0); rowIndex < rows; rowIndex++)
+            for (int rowIndex = (hasTileHeader ? 1 : 0); rowIndex < rows; rowIndex++)
             {
                 //Safe guard against overflow as it can happen when adding a blank row for the footer
                 if (renderedTiles >= numViews)

@@ -96,7 +96,7 @@ namespace Bravatec.Xamarin.Forms.Menu
 
             // The container goes into the star row that CreateSidebarItems added, which is row 1
             // only when a header row exists.
-            this.menuNavigation.Children.Add(this.menuNavigationContainer, 0, this.sidebarData.HasHeader ? 1 : 0);
+            this.menuNavigation.Children.Add(this.menuNavigationContainer, 0, this.sidebarData.HasHeader && this.sidebarData.Header != null && this.sidebarData.HeaderRow != null ? 1 : 0);
 
             this.Content = this.menuNavigation;
             this.OnRender(this.SidebarEventArgs);
