@@ -22,6 +22,7 @@ namespace Tests.Forms
         {
             TestPlatform.StartMainActivity();
             var picker = new AutoCompletePicker { ItemSource = new Dictionary<int, string> { [1] = "Apple", [2] = "Apricot", [3] = "Banana" } };
+            Application.Current.MainPage.Navigation.PushModalAsync(new ContentPage { Content = picker });
             var typed = new List<string>();
             var selected = new List<(int, string)>();
             picker.TextChanged += (s, e) => typed.Add(e.NewTextValue);
@@ -33,16 +34,42 @@ namespace Tests.Forms
             Assert.Equal(new[] { 1, 2 }, ((IDictionary<int, string>)suggestions.ItemsSource).Keys);
             Assert.True(suggestions.IsVisible);
             Assert.Equal(88, suggestions.HeightRequest);
+            var shown = suggestions.ItemsSource;
+            var timer = Assert.Single(Records.Timers, t => t.Interval == TimeSpan.FromSeconds(1));
+            Assert.True(timer.Callback());
+            Assert.Same(shown, suggestions.ItemsSource);
+            picker.ItemSource.Remove(1);
+            Assert.True(timer.Callback());
+            Assert.Equal(new[] { 2 }, ((IDictionary<int, string>)suggestions.ItemsSource).Keys);
             suggestions.SelectedItem = new KeyValuePair<int, string>(2, "Apricot");
 
             Assert.Equal(new[] { "AP", "Apricot" }, typed);
             Assert.Equal("Apricot", picker.Text);
             Assert.Equal(new[] { (2, "Apricot") }, selected);
             Assert.Null(suggestions.SelectedItem);
-            var timer = Assert.Single(Records.Timers, t => t.Interval == TimeSpan.FromSeconds(1));
-            picker.ItemSource.Remove(2);
             Assert.True(timer.Callback());
             Assert.False(suggestions.IsVisible);
+        }
+
+        // The poll hides the list while nothing is typed, stops once the page is closed and starts
+        // again when the page is opened again.
+        [Fact]
+        public async Task ThePollRunsOnlyWhileThePickerIsOnAnOpenPage()
+        {
+            TestPlatform.StartMainActivity();
+            var picker = new AutoCompletePicker { ItemSource = new Dictionary<int, string> { [1] = "Apple" } };
+            var page = new ContentPage { Content = picker };
+            var navigation = Application.Current.MainPage.Navigation;
+            await navigation.PushModalAsync(page);
+            bool Tick() => Records.Timers.Last(t => t.Interval == TimeSpan.FromSeconds(1)).Callback();
+
+            Assert.True(Tick());
+            Assert.False(Find<ListView>(picker).Single().IsVisible);
+            await navigation.PopModalAsync();
+            Assert.False(Tick());
+            await navigation.PushModalAsync(page);
+            Assert.Equal(2, Records.Timers.Count(t => t.Interval == TimeSpan.FromSeconds(1)));
+            Assert.True(Tick());
         }
 
         // Fewer than two characters or no match hide the list; a -1 row is offered only ahead of
@@ -99,7 +126,7 @@ namespace Tests.Forms
         {
             TestPlatform.StartMainActivity();
             var view = new HtmlView("<b>a</b>");
-            string Shown() => ((HtmlWebViewSource)((WebView)view.Children.Single()).Source).Html;
+            string Shown() => ((HtmlWebViewSource)((WebView)view.Children.Single()).Source).Html.Split(new[] { "</style>" }, 2, StringSplitOptions.None)[1];
             Assert.Equal("<b>a</b>", view.GetValue(HtmlView.TextProperty));
 
             view.SetValue(HtmlView.TextProperty, "<i>b</i>");
@@ -111,6 +138,24 @@ namespace Tests.Forms
 
             view.Text = "<p>d</p>";
             Assert.Equal(("<p>d</p>", "<p>d</p>"), ((string)view.GetValue(HtmlView.TextProperty), Shown()));
+        }
+
+        // The base HeightRequest and BackgroundColor (as XAML sets them) reach the web view, and the
+        // text settings reach the HTML.
+        [Fact]
+        public void TheHeightTheBackgroundAndTheTextSettingsReachTheWebView()
+        {
+            TestPlatform.StartMainActivity();
+            var view = new HtmlView("<b>a</b>", Color.Red, "serif", 20, horizonalAlign: TextAlignment.Center, fontAttributes: FontAttributes.Italic);
+            WebView Web() => (WebView)view.Children.Single();
+            Assert.Equal(-1, Web().HeightRequest);
+
+            view.SetValue(VisualElement.HeightRequestProperty, 120d);
+            view.SetValue(VisualElement.BackgroundColorProperty, Color.Blue);
+
+            Assert.Equal((120d, Color.Blue), (Web().HeightRequest, Web().BackgroundColor));
+            Assert.Equal("<style>body{text-align:center;color:rgba(255,0,0,1);font-family:serif;font-size:20px;font-style:italic;}</style><b>a</b>",
+                ((HtmlWebViewSource)Web().Source).Html);
         }
 
         public class Row
@@ -136,6 +181,20 @@ namespace Tests.Forms
 
             Assert.IsType(cellType, cell);
             Assert.Contains("Title", Find<Label>(cell.View).Select(l => l.Text));
+        }
+
+        [Fact]
+        public void ANewRightIconTakesThePlaceOfTheOldOne()
+        {
+            TestPlatform.StartMainActivity();
+            var cell = new ListViewRowWithIcon();
+            var (first, second) = (new Label(), new Label());
+
+            cell.BindingContext = new { RightIcon = first };
+            cell.BindingContext = new { RightIcon = second };
+
+            Assert.Equal(second, cell.RowStack.Children.Last());
+            Assert.Equal(3, cell.RowStack.Children.Count);
         }
 
         // J34

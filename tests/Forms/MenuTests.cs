@@ -199,6 +199,19 @@ namespace Tests.Forms
             Assert.False(sidebar.IsShown);
         }
 
+        [Fact]
+        public void APageWithoutSidebarDataIsSetUpWithoutASidebar()
+        {
+            TestPlatform.StartMainActivity();
+            var data = TwoColumns(Tile("a"));
+            data.SidebarData = null;
+
+            var menu = new AppMenu(data, new DataManager(AppOptions) { MultiUser = new MultiUser() });
+
+            Assert.Equal(new[] { "a" }, data.TilesToRender.Select(t => t.Token));
+            Assert.Null(menu.SlideMenu);
+        }
+
         // J26
         [Fact]
         public async Task ABasePageWrapsItsContentAndAnActiveNoticeAsksBeforeLeaving()
