@@ -44,8 +44,8 @@ namespace Bravatec.Xamarin.Forms
 					BackgroundImage = dataManager.Options.BackgroundImage;
 				}
 
-				// Falls back to the signed-in user; this may still be null, and then the current
-				// password row is skipped.
+				// Falls back to the signed-in user; this may still be null, and then the request
+				// sends no user name, only the session.
 				if (user == null)
 					user = _dataManager.MultiUser;
 				
@@ -56,9 +56,9 @@ namespace Bravatec.Xamarin.Forms
 					Padding = new Thickness (10)
 				};
 
-				// The current password is asked for only when there is a user and no verification
-				// code to prove identity.
-				if (_user != null && _verification == null) {
+				// The current password is asked for whenever there is no verification code to prove
+				// identity.
+				if (_verification == null) {
 					Label currentPasswordLabel = new Label { TextColor = _dataManager.Options.DarkText, Text = "Current password:"};
 					currentPasswordEntry = new Entry { TextColor = _dataManager.Options.DarkText, IsPassword = true };
 					grid.RowDefinitions.AddRange(new []{new RowDefinition () { Height = new GridLength (1, GridUnitType.Auto) },
@@ -155,7 +155,7 @@ namespace Bravatec.Xamarin.Forms
 						_currentPassword = currentPasswordEntry.Text;
 						_dataManager.DataAccess.GetData ("ChangePassword", new List<Param> {
 							new Param("Session", _dataManager.SessionId),
-							new Param("Username", _user.UserName),
+							new Param("Username", _user?.UserName),
 							new Param("OldPassword", _currentPassword),
 							new Param("NewPassword", _newPassword)
 						}, UpdateUserComplete);

@@ -358,7 +358,7 @@ namespace Bravatec.Xamarin.Forms
                         // read it from "d". An empty or null "d" becomes {"d":""}.
                         if (sJSON.IndexOf("{") != 0)
                         {
-                            sJSON = "{\"d\":\"" + sJSON.Replace("\"", "\\\"") + "\"}";
+                            sJSON = "{\"d\":\"" + sJSON.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
                         }
 
                         return JsonConvert.DeserializeObject<T>(sJSON);
@@ -606,11 +606,11 @@ namespace Bravatec.Xamarin.Forms
                 logout?.Invoke();
             }
 
-            // Every non-success status throws here. The default is ApiRequestFailedException. If
-            // the body parses as ExceptionDetails and yields an IException, that exception is
-            // thrown instead. The finally throws even when the parse throws, so the parse error is
-            // lost. throwExceptions is not consulted.
-            if (!response.IsSuccessStatusCode)
+            // With throwExceptions, a non-success status throws here. The default is
+            // ApiRequestFailedException. If the body parses as ExceptionDetails and yields an
+            // IException, that exception is thrown instead. The finally throws even when the parse
+            // throws, so the parse error is lost. Without it the response is returned as it is.
+            if (throwExceptions && !response.IsSuccessStatusCode)
             {
                 var content = await response?.Content?.ReadAsStringAsync();
                 Exception ex = new ApiRequestFailedException(path, CallType.Unknown, payload, content);
@@ -635,8 +635,8 @@ namespace Bravatec.Xamarin.Forms
         {
             var response = await GetApiResponse(path, requestMethod, logout, payload, throwExceptions);
 
-            // Because GetApiResponse throws on failure, this branch is not reached with a failed
-            // status. A body that does not deserialize into T still returns false.
+            // A failed status returns false here unless throwExceptions made GetApiResponse throw.
+            // A body that does not deserialize into T also returns false.
             if (!response.IsSuccessStatusCode)
             {
                 return (false, default(T));
@@ -678,9 +678,9 @@ namespace Bravatec.Xamarin.Forms
                 }
             };
 
-            // Unlike GetApiResponse, this sets headers on the shared client's defaults. They are
-            // cleared only after the response arrives. If PostAsync throws, they stay set, and a
-            // second Add of ApplicationKey adds a duplicate value.
+            // Unlike GetApiResponse, this sets headers on the shared client's defaults. Any left by
+            // an upload whose PostAsync threw are cleared first, so no value is added twice.
+            client.DefaultRequestHeaders.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             var token = SettingsManager.DecryptToken(SettingsManager.Load("ApiAuthToken"), CrossDeviceInfo.Current.Id);

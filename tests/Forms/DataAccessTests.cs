@@ -53,8 +53,11 @@ namespace Tests.Forms
 
             backend.Server.ExpireToken(token);
             var loggedOut = 0;
-            await Assert.ThrowsAsync<TokenException>(() => Access.CallApiNoContentAsync("/v1/account/token/validate", RequestMethod.GET, logout: () => loggedOut++));
-            Assert.Equal(1, loggedOut);
+            Assert.False(await Access.IsApiEnabled());
+            Assert.Equal((false, null), await Access.CallApiAsync<PingResponse>("/v1/account/none", RequestMethod.GET));
+            Assert.False(await Access.CallApiNoContentAsync("/v1/account/token/validate", RequestMethod.GET, logout: () => loggedOut++));
+            await Assert.ThrowsAsync<TokenException>(() => Access.CallApiNoContentAsync("/v1/account/token/validate", RequestMethod.GET, logout: () => loggedOut++, throwExceptions: true));
+            Assert.Equal(2, loggedOut);
             Assert.Contains(Records.Alerts, a => a.Title == "Session timed out" && a.Message == "Your session has expired, please login again");
             ForgetToken();
         }
@@ -155,14 +158,15 @@ namespace Tests.Forms
         [InlineData("Welcome-101", "Short", "Short", "New password is too short.\nPlease ensure password is at least 6 characters in length.")]
         [InlineData("Welcome-101", "Changed-201", " ", "Please confirm your new password.")]
         [InlineData("Welcome-101", "Changed-201", "Changed-202", "Password confirmation does not match your new password.\nPlease recheck you've entered the correct password in both fields.")]
-        public async Task ChangingThePasswordAlertsTheOutcome(string current, string next, string confirm, string message, bool offline = false)
+        [InlineData("Welcome-101", "Changed-201", "Changed-201", "Failed to change password, please try again later.", false, true)]
+        public async Task ChangingThePasswordAlertsTheOutcome(string current, string next, string confirm, string message, bool offline = false, bool noUser = false)
         {
             using var backend = new BackendScope();
             TestPlatform.StartMainActivity();
             if (offline) DeviceState.Networks[global::Android.Net.ConnectivityType.Wifi] = new global::Android.Net.NetworkInfo { IsConnected = false };
             var dataManager = AppMenu.DataManager;
             dataManager.SessionId = "session-alice";
-            dataManager.MultiUser = Alice;
+            dataManager.MultiUser = noUser ? null : Alice;
             var page = new ChangePassword(dataManager, null);
             await ((NavigationPage)Application.Current.MainPage).PushAsync(page);
             var entries = Find<Entry>(page).ToList();
