@@ -106,6 +106,17 @@ namespace Tests.Forms
         }
 
         [Theory]
+        [InlineData(null, "Upload Media")]
+        [InlineData("Photo", "Upload Photo")]
+        public async Task ADismissedSheetCountsAsCancel(string type, string sheet)
+        {
+            TestPlatform.StartMainActivity();
+            DeviceState.ActionSheetAnswers[sheet] = null;
+
+            Assert.Equal((ContentType.None, (MediaFile)null), await MediaController.GetMediaFileFromUserAction(type));
+        }
+
+        [Theory]
         [InlineData("TakePhoto", "Camera,Storage")]
         [InlineData("TakeVideo", "Microphone")]
         [InlineData("PickPhoto", "Photos")]

@@ -248,8 +248,8 @@ namespace Bravatec.Xamarin.Forms.Controllers
             }
 
             // DisplayActionSheet returns the cancel button text, so the comparison uses the
-            // literal "Cancel".
-            if (mediaType == "Cancel")
+            // literal "Cancel"; a sheet dismissed without a button returns null.
+            if (mediaType == null || mediaType == "Cancel")
                 return (type: ContentType.None, data: null);
 
             // Example: with no type given and Photo chosen, the title reads "Upload Media -
@@ -260,12 +260,12 @@ namespace Bravatec.Xamarin.Forms.Controllers
             MediaFile file = null;
             var CType = ContentType.None;
 
-            switch (source.ToLower())
+            switch ((source ?? "Cancel").ToLower())
             {
                 case "back":
-                    // Recurses with the media type already chosen, so the follow-up sheet shows no
-                    // Back button; the crop flag and custom options are not passed on.
-                    return await GetMediaFileFromUserAction(mediaType, false);
+                    // Recurses with the type given at first, so the media type choice shows again;
+                    // the crop flag and custom options are passed on.
+                    return await GetMediaFileFromUserAction(type, crop, pickMediaOptions, storeCameraMedia, storeVideoOptions);
                 case "gallery":
                     if (mediaTypeLower == "photo")
                     {
