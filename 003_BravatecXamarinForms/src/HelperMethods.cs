@@ -25,7 +25,7 @@ namespace Bravatec.Xamarin.Forms
                     // The file name is taken as the text after the last slash and before the first
                     // question mark. For "…/media/a b.mp4?x=1" that is "a b.mp4", which becomes
                     // "a%20b.mp4" while the query stays as it is.
-                    int i_Start = Url.LastIndexOf("/") + 1;
+                    int i_Start = Url.LastIndexOf("/", Url.IndexOf("?")) + 1;
                     int i_End = Url.IndexOf("?");
                     string escape_url = Url.Substring(i_Start, i_End - i_Start);
                     Url = Url.Substring(0, i_Start) + System.Uri.EscapeUriString(escape_url) + Url.Substring(i_End, Url.Length - i_End);
@@ -130,11 +130,12 @@ namespace Bravatec.Xamarin.Forms
         {
             try
             {
-                // OpenUri is marshalled to the UI thread. An exception from new Uri inside the
-                // lambda is raised there, not in this try block.
+                // The Uri is built here, so a null or malformed link throws inside this try block;
+                // only OpenUri is marshalled to the UI thread.
+                var uri = new Uri(Url);
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    Device.OpenUri(new Uri(Url));
+                    Device.OpenUri(uri);
                 });
             }
             catch (Exception eX)

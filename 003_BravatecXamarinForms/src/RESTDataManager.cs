@@ -181,7 +181,7 @@ namespace Bravatec.Xamarin.Forms
 								? await client.PutAsync (url, content)
 								: await client.PostAsync (url, content)));
 
-					if (response == null || response.Content == null)
+					if (response == null || response.Content == null || !response.IsSuccessStatusCode)
 						return default(T);
 				
 					var stringContent = await response.Content.ReadAsStringAsync ();
