@@ -204,6 +204,8 @@ namespace Tests.Forms
                 alerts.Add(Records.Alerts.Single(a => a.Page == page).Message);
                 // a changed password returns to the login page; a failure stays
                 Assert.True(alerts.Count == 1 ? WaitFor(() => navigation.CurrentPage == login) : navigation.CurrentPage == page);
+                // after its last pop, Success reads the stack once more on the reply's thread
+                await Task.Delay(200);
             }
 
             Assert.Equal(new[] { "Password has been changed successfully!", "Failed to change password, please try again later." }, alerts);
@@ -222,7 +224,8 @@ namespace Tests.Forms
             var page = new Courses();
 
             var list = (ListView)page.Content;
-            Assert.True(WaitFor(() => list.ItemsSource != null));
+            // the rows are templated on the reply's thread just after ItemsSource is set
+            Assert.True(WaitFor(() => list.TemplatedItems.Count > 0));
             var cells = list.TemplatedItems.Cast<ImageCell>().ToList();
             Assert.Equal(new[] { ("Food Hygiene", "Food Hygiene Level 2"), ("Health & Safety", "Café Health & Safety") }, cells.Select(c => (c.Text, c.Detail)));
         }
