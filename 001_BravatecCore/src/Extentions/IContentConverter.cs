@@ -25,9 +25,7 @@ namespace Bravatec.Core.Extentions
             
             Type myType = ContentHelper.GetTypeFromContentType(obj["contentType"].ToObject<Enums.CosmosDB.ContentType>());
 
-            Interfaces.Api.Bravatec.IContent myObj = (Interfaces.Api.Bravatec.IContent)obj.ToObject(myType);
-
-            return myObj;
+            return (Interfaces.Api.Bravatec.IContent)obj.ToObject(myType);
         }
 
         public override bool CanWrite => false;
