@@ -91,11 +91,8 @@ namespace Bravatec.Core.Extentions.Sql
 
             foreach (var item in data)
             {
-                // Boxed to object so any T can be assigned to the DataRow cell.
-                object val = item;
-
                 var row = datum.NewRow();
-                row["Id"] = val;
+                row["Id"] = item;
 
                 datum.Rows.Add(row);
             }
