@@ -3,8 +3,7 @@ using Newtonsoft.Json;
 namespace Bravatec.Core.Models.Api.RestauranTrak
 {
     /// <summary>
-    /// The class name differs from the file name. The JSON keys come from the attributes, so
-    /// neither name affects the output.
+    /// The JSON keys come from the attributes, so the property names do not affect the output.
     /// </summary>
     public class ContactMessage : Base
     {
