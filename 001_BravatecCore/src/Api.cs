@@ -90,7 +90,7 @@ namespace Bravatec.Core
         private void SetClientDefaultHeaders()
         {
             _client.DefaultRequestHeaders.Clear();
-            _client.DefaultRequestHeaders.Authorization = Authentication ?? null;
+            _client.DefaultRequestHeaders.Authorization = Authentication;
 
             if (CustomHeaders != null)
             {
