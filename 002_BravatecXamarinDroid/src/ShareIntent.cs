@@ -25,9 +25,9 @@ namespace Bravatec.Xamarin.Droid
                 var bitmap = await System.Threading.Tasks.Task.Run(() => DownloadImage(textToShare));
                 if (bitmap == null)
                     throw new System.IO.InvalidDataException("No image at " + textToShare);
-                string fileName = global::Android.Provider.MediaStore.Images.Media.InsertImage(Application.Context.ContentResolver, bitmap, Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
+                string imageUrl = global::Android.Provider.MediaStore.Images.Media.InsertImage(Application.Context.ContentResolver, bitmap, Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
 
-                if (fileName == null)
+                if (imageUrl == null)
                 {
                     Interlocked.Exchange(ref _isSharing, 0);
                     if (await global::Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Storage Access Denied", "Allow Permissions in Settings", "Open Setings", "Back"))
@@ -43,7 +43,7 @@ namespace Bravatec.Xamarin.Droid
                     }
                     return;
                 }
-                global::Android.Net.Uri uri = global::Android.Net.Uri.Parse(fileName);
+                global::Android.Net.Uri uri = global::Android.Net.Uri.Parse(imageUrl);
 
                 var sharingIntent = new Intent();
                 sharingIntent.SetAction(Intent.ActionSend);
@@ -64,9 +64,9 @@ namespace Bravatec.Xamarin.Droid
         {
             global::Android.Graphics.Bitmap imgBitmap = null;
 
-            using (var stream = new System.Net.WebClient())
+            using (var webClient = new System.Net.WebClient())
             {
-                var imageBytes = stream.DownloadData(url);
+                var imageBytes = webClient.DownloadData(url);
 
                 if (imageBytes != null && imageBytes.Length > 0)
                 {
