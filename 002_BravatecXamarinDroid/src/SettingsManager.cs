@@ -76,8 +76,7 @@ namespace Bravatec.Xamarin.Droid
             {
                 Username = Username.Trim().ToLower();
                 string path = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), Username);
-                string val = SecurePassword.Encrypt(Password, Username);
-                File.WriteAllText(path, val);
+                File.WriteAllText(path, SecurePassword.Encrypt(Password, Username));
                 return true;
             }
             catch
