@@ -212,16 +212,12 @@ namespace WelmeRel.Droid
         /// </summary>
         public string EncryptToken(string textToEncrypt, string encryptionPassword)
         {
-            string encryptedText = "";
-            encryptedText = SecurePassword.Encrypt(textToEncrypt, encryptionPassword);
-            return encryptedText;
+            return SecurePassword.Encrypt(textToEncrypt, encryptionPassword);
         }
 
         public string DecryptToken(string textToDecrypt, string decryptionPassword)
         {
-            string decryptedText = "";
-            decryptedText = SecurePassword.Decrypt(textToDecrypt, decryptionPassword);
-            return decryptedText;
+            return SecurePassword.Decrypt(textToDecrypt, decryptionPassword);
         }
     }
 }
