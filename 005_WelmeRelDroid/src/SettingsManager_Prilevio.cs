@@ -202,8 +202,7 @@ namespace WelmeRel.Droid
             // Lists only the top-level files in Downloads, not subfolders. GetFiles throws if the
             // folder does not exist.
             var FilePath = Android.OS.Environment.ExternalStorageDirectory.Path + "/" + Android.OS.Environment.DirectoryDownloads;
-            var files = System.IO.Directory.GetFiles(FilePath.ToString());
-            return files.ToList();
+            return System.IO.Directory.GetFiles(FilePath).ToList();
         }
 
 
