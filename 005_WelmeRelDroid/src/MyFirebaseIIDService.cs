@@ -54,8 +54,7 @@ namespace WelmeRel.Droid
             }
             catch (System.Exception ex)
             {
-                var s = ex.ToString();
-                Log.Debug(TAG, $"Failed registration: {s}");
+                Log.Debug(TAG, $"Failed registration: {ex}");
             }
         }
     }
