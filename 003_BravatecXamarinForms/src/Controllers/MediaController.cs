@@ -205,8 +205,7 @@ namespace Bravatec.Xamarin.Forms.Controllers
                 }
             }
 
-            var unacceptable = results.Where(p => p.Value != PermissionStatus.Granted);
-            results = unacceptable.ToDictionary(p => p.Key, p => p.Value);
+            results = results.Where(p => p.Value != PermissionStatus.Granted).ToDictionary(p => p.Key, p => p.Value);
 
             bool successfull = results.Count == 0;
             // On success this is an empty array, never null, so callers can always read its
@@ -258,7 +257,7 @@ namespace Bravatec.Xamarin.Forms.Controllers
             var mediaTypeLower = mediaType.ToLower();
 
             MediaFile file = null;
-            var CType = ContentType.None;
+            var contentType = ContentType.None;
 
             switch ((source ?? "Cancel").ToLower())
             {
@@ -270,24 +269,24 @@ namespace Bravatec.Xamarin.Forms.Controllers
                     if (mediaTypeLower == "photo")
                     {
                         file = await PickPhoto(pickMediaOptions);
-                        CType = ContentType.Image;
+                        contentType = ContentType.Image;
                     }
                     if (mediaTypeLower == "video")
                     {
                         file = await PickVideo();
-                        CType = ContentType.Video;
+                        contentType = ContentType.Video;
                     }
                     break;
                 case "camera":
                     if (mediaTypeLower == "photo")
                     {
                         file = await TakePhoto(crop, storeCameraMedia);
-                        CType = ContentType.Image;
+                        contentType = ContentType.Image;
                     }
                     if (mediaTypeLower == "video")
                     {
                         file = await TakeVideo(crop, storeVideoOptions);
-                        CType = ContentType.Video;
+                        contentType = ContentType.Video;
                     }
                     break;
                 case "cancel":
@@ -299,7 +298,7 @@ namespace Bravatec.Xamarin.Forms.Controllers
             if (file == null)
                 return (type: ContentType.None, data: null);
 
-            return (type: CType, data: file);
+            return (type: contentType, data: file);
         }
 
         private static async Task AlertNonGrantedPermissions(Permission[] nonGrantedPermissions)
