@@ -470,21 +470,19 @@ namespace Bravatec.Xamarin.Forms
                         }
 
                         ListResult lr = JsonConvert.DeserializeObject<ListResult>(JSONString);
-                        var result2 = new List<T>();
+                        var rows = new List<T>();
                         if (lr != null && lr.d != null)
                         {
                             foreach (var row in lr.d)
                             {
                                 if (row != null)
                                 {
-                                    T retval = JsonConvert.DeserializeObject<T>(row.ToString());
-                                    result2.Add(retval);
+                                    rows.Add(JsonConvert.DeserializeObject<T>(row.ToString()));
                                 }
                             }
                         }
 
-                        result2 = ConvertUnicodeInStrings(result2);
-                        return result2;
+                        return ConvertUnicodeInStrings(rows);
                     }
                 }
             }
@@ -574,8 +572,7 @@ namespace Bravatec.Xamarin.Forms
 
             if (payload != null)
             {
-                var body = new StringContent(JsonConvert.SerializeObject(payload), System.Text.Encoding.UTF8, "application/json");
-                request.Content = body;
+                request.Content = new StringContent(JsonConvert.SerializeObject(payload), System.Text.Encoding.UTF8, "application/json");
             }
 
             request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -600,7 +597,7 @@ namespace Bravatec.Xamarin.Forms
 
             // Only a 401 with a Token_Expired header of "true" triggers the alert and logout. Any
             // other 401 goes to the failure branch below like other errors.
-            if ((int)response.StatusCode == 401 && response.Headers != null && response.Headers.Contains("Token_Expired") && response.Headers.GetValues("Token_Expired").FirstOrDefault() == "true")
+            if (response.StatusCode == HttpStatusCode.Unauthorized && response.Headers != null && response.Headers.Contains("Token_Expired") && response.Headers.GetValues("Token_Expired").FirstOrDefault() == "true")
             {
                 await Application.Current.MainPage.DisplayAlert("Session timed out", "Your session has expired, please login again", "OK");
                 logout?.Invoke();
@@ -690,7 +687,7 @@ namespace Bravatec.Xamarin.Forms
 
             HttpResponseMessage response = await client.PostAsync(uri, content);
 
-            if ((int)response.StatusCode == 401 && 
+            if (response.StatusCode == HttpStatusCode.Unauthorized && 
                 response.Headers != null && 
                 response.Headers.Contains("Token_Expired") && 
                 response.Headers.GetValues("Token_Expired").FirstOrDefault() == "true")
