@@ -239,14 +239,13 @@ namespace Bravatec.Xamarin.Forms.Menu
                         // no palette, the per-token colours are skipped as well.
                         if (view is Grid && Colors != null)
                         {
-                            var kvp = "";
                             // FirstOrDefault on a sequence of key/value pairs returns a default
                             // pair when no key matches the lower-cased token, so Value is null and
                             // the palette colour is used. A tile whose Token is null throws here.
-                            kvp = _options.kvp_SocialMediaColoursBlue.Where(f => f.Key == tile.Token.ToLower()).FirstOrDefault().Value;
-                            if (!string.IsNullOrWhiteSpace(kvp))
+                            var tokenColour = _options.kvp_SocialMediaColoursBlue.Where(f => f.Key == tile.Token.ToLower()).FirstOrDefault().Value;
+                            if (!string.IsNullOrWhiteSpace(tokenColour))
                             {
-                                SetColor(view, Color.FromHex(kvp));
+                                SetColor(view, Color.FromHex(tokenColour));
                             }
                             else
                             {
@@ -262,11 +261,10 @@ namespace Bravatec.Xamarin.Forms.Menu
                     {
                         if (view is Grid && Colors != null)
                         {
-                            var kvp = "";
-                            kvp = _options.kvp_SocialMediaColours.Where(f => f.Key == tile.Token.ToLower()).FirstOrDefault().Value;
-                            if (!string.IsNullOrWhiteSpace(kvp))
+                            var tokenColour = _options.kvp_SocialMediaColours.Where(f => f.Key == tile.Token.ToLower()).FirstOrDefault().Value;
+                            if (!string.IsNullOrWhiteSpace(tokenColour))
                             {
-                                SetColor(view, Color.FromHex(kvp));
+                                SetColor(view, Color.FromHex(tokenColour));
                             }
                             else
                             {
@@ -282,8 +280,7 @@ namespace Bravatec.Xamarin.Forms.Menu
 
                     if (tile.CanScroll)
                     {
-                        ScrollView innerSView = new ScrollView { Content = view, IsClippedToBounds = true };
-                        view = innerSView;
+                        view = new ScrollView { Content = view, IsClippedToBounds = true };
                     }
                     tileGridInner.Children.Add(view, colIndex, rowIndex);
 
