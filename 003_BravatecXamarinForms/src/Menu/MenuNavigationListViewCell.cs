@@ -10,8 +10,8 @@ namespace Bravatec.Xamarin.Forms.Menu
     {
         public MenuNavigationListViewCell()
         {
-            // 2 units here is only the starting height. The binding set on line 773 replaces it
-            // with the item's DividerRow.
+            // 2 units here is only the starting height. The binding set below replaces it with
+            // the item's DividerRow.
             RowDefinition divider = new RowDefinition() { Height = new GridLength(2, GridUnitType.Absolute) } ;
             Grid grid = new Grid()
             {
@@ -36,7 +36,7 @@ namespace Bravatec.Xamarin.Forms.Menu
                 FontSize = 13
             };
 
-            var divider2 = new BoxView() { BackgroundColor = Color.White };
+            var dividerLine = new BoxView() { BackgroundColor = Color.White };
 
             labelTitle.SetBinding(Label.TextProperty, new Binding("Title"));
             labelTitle.SetBinding(Label.TextColorProperty, new Binding("TextColor"));
@@ -44,7 +44,7 @@ namespace Bravatec.Xamarin.Forms.Menu
             labelTitle.SetBinding(Label.BackgroundColorProperty, new Binding("BackgroundColor"));
 
             dividerSpace.SetBinding(BoxView.BackgroundColorProperty, new Binding("BackgroundColor"));
-            divider2.SetBinding(BoxView.BackgroundColorProperty, new Binding("DividerColor"));
+            dividerLine.SetBinding(BoxView.BackgroundColorProperty, new Binding("DividerColor"));
 
             // dividerSpace and labelTitle share cell (0,0). The box is added first, so it sits
             // behind the label and fills the full row with the item's BackgroundColor.
@@ -52,7 +52,7 @@ namespace Bravatec.Xamarin.Forms.Menu
             grid.Children.Add(labelTitle, 0, 0);
             // The divider goes in row 1, and its colour comes from the read-only DividerColor,
             // which is always white.
-            grid.Children.Add(divider2, 0, 1);
+            grid.Children.Add(dividerLine, 0, 1);
 
             View = grid;
         }
