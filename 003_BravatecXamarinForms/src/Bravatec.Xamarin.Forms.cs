@@ -147,19 +147,19 @@ namespace Bravatec.Xamarin.Forms
 
 			// These transparent 10-wide boxes sit first and last in the horizontal stack. They act
 			// as left and right padding around the text and the status.
-			var takeUpLeftOverSpace = new BoxView { WidthRequest = 10, BackgroundColor = Color.Transparent };
-			var takeUpLeftOverSpace2 = new BoxView { WidthRequest = 10, BackgroundColor = Color.Transparent };
+			var leftPadding = new BoxView { WidthRequest = 10, BackgroundColor = Color.Transparent };
+			var rightPadding = new BoxView { WidthRequest = 10, BackgroundColor = Color.Transparent };
 
 			var internalSectionLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-			internalSectionLayout.Children.Add(takeUpLeftOverSpace);
+			internalSectionLayout.Children.Add(leftPadding);
 			internalSectionLayout.Children.Add(titleDescription);
 			internalSectionLayout.Children.Add(statusLabel);
-			internalSectionLayout.Children.Add(takeUpLeftOverSpace2);
+			internalSectionLayout.Children.Add(rightPadding);
 			// The background is bound on the inner stack, not the cell. Because the stack sits in
 			// the fixed-height first row, the colour does not reach into the Spacing row below it.
 			internalSectionLayout.SetBinding(StackLayout.BackgroundColorProperty, "BackgroundColour");
 
-			var outerSectionCount = new Grid();
+			var outerSection = new Grid();
 			// The visible row is 40 high by default and 50 on Android. The full cell height is
 			// this plus the bound Spacing row.
 			var heightOuterRow = 40;
@@ -168,24 +168,24 @@ namespace Bravatec.Xamarin.Forms
 				heightOuterRow = 50;
 			}
 
-			outerSectionCount.RowDefinitions.Add(new RowDefinition { Height = new GridLength(heightOuterRow, GridUnitType.Absolute) });
+			outerSection.RowDefinitions.Add(new RowDefinition { Height = new GridLength(heightOuterRow, GridUnitType.Absolute) });
 
 			// The second row's height comes from the item's Spacing value, which must be a
 			// GridLength. This lets each item add its own gap below the visible row.
 			var spacing = new RowDefinition();
 			spacing.SetBinding(RowDefinition.HeightProperty, "Spacing");
-			outerSectionCount.RowDefinitions.Add(spacing);
+			outerSection.RowDefinitions.Add(spacing);
 
 			// Added without a position, this goes into row 0 of the outer grid.
-			outerSectionCount.Children.Add(internalSectionLayout);
+			outerSection.Children.Add(internalSectionLayout);
 
 			// The divider is also in row 0. End alignment with a height of 1 draws it along the
 			// bottom edge of the visible row, above any spacing.
 			var divider = new BoxView { HeightRequest = 1, VerticalOptions = LayoutOptions.End };
 			divider.SetBinding(BoxView.BackgroundColorProperty, "DividerColour");
-			outerSectionCount.Children.Add(divider);
+			outerSection.Children.Add(divider);
 
-			View = outerSectionCount;
+			View = outerSection;
 
 		}
 	}
