@@ -14,7 +14,7 @@ namespace Bravatec.Xamarin.Forms
     {
         public ListViewRowTextStartAndEnd()
         {
-            Label label = new Label
+            Label startLabel = new Label
             {
                 TextColor = Color.Black,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -22,10 +22,10 @@ namespace Bravatec.Xamarin.Forms
                 FontSize = 13,
                 LineBreakMode = LineBreakMode.MiddleTruncation,
             };
-            label.SetBinding(Label.TextProperty, "StartText");
-            label.SetBinding(Label.TextColorProperty, "TextColour");
+            startLabel.SetBinding(Label.TextProperty, "StartText");
+            startLabel.SetBinding(Label.TextColorProperty, "TextColour");
 
-            Label label2 = new Label
+            Label endLabel = new Label
             {
                 TextColor = Color.Black,
                 HorizontalOptions = LayoutOptions.EndAndExpand,
@@ -33,8 +33,8 @@ namespace Bravatec.Xamarin.Forms
                 FontSize = 13,
                 LineBreakMode = LineBreakMode.MiddleTruncation,
             };
-            label2.SetBinding(Label.TextProperty, "EndText");
-            label2.SetBinding(Label.TextColorProperty, "TextColour");
+            endLabel.SetBinding(Label.TextProperty, "EndText");
+            endLabel.SetBinding(Label.TextColorProperty, "TextColour");
 
 
 
@@ -46,8 +46,8 @@ namespace Bravatec.Xamarin.Forms
             grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
             grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Auto) });
 
-            grid.Children.Add(label);
-            grid.Children.Add(label2, 1, 0);
+            grid.Children.Add(startLabel);
+            grid.Children.Add(endLabel, 1, 0);
 
             BoxView LeftBox = new BoxView
             {
@@ -79,17 +79,17 @@ namespace Bravatec.Xamarin.Forms
 
             // The first row is a fixed 40 high for the content. The second row's height is bound
             // to Spacing, so items control the gap below.
-            var grid2 = new Grid();
-            grid2.RowDefinitions.Add(new RowDefinition { Height = new GridLength(40) });
+            var outerGrid = new Grid();
+            outerGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(40) });
             var rowdef = new RowDefinition();
             rowdef.SetBinding(RowDefinition.HeightProperty, "Spacing");
-            grid2.RowDefinitions.Add(rowdef);
+            outerGrid.RowDefinitions.Add(rowdef);
 
-            grid2.Children.Add(stacklayout);
+            outerGrid.Children.Add(stacklayout);
 
             // The divider has no row set, so it sits in row 0 and its End alignment puts it at the
             // bottom of the 40-high content row.
-            BoxView host = new BoxView()
+            BoxView divider = new BoxView()
             {
                 HeightRequest = 1,
                 VerticalOptions = LayoutOptions.End
@@ -97,11 +97,11 @@ namespace Bravatec.Xamarin.Forms
 
             };
 
-            host.SetBinding(VisualElement.BackgroundColorProperty, "DividerColour");
-            grid2.Children.Add(host);
+            divider.SetBinding(VisualElement.BackgroundColorProperty, "DividerColour");
+            outerGrid.Children.Add(divider);
 
 
-            View = grid2;
+            View = outerGrid;
 
         }
     }
