@@ -275,7 +275,7 @@ namespace Bravatec.Xamarin.Forms
 					Margin = 2
 				};
 				commentsImage.WidthRequest = commentsImage.HeightRequest = commentsize;
-				var commentsLabelb = new Label
+				var commentsNumLabel = new Label
 				{
 					Text = "0",
 					TextColor = Color.Black,
@@ -285,11 +285,11 @@ namespace Bravatec.Xamarin.Forms
 					LineBreakMode = LineBreakMode.TailTruncation,
 					Margin = new Thickness(0)
 				};
-				commentsLabelb.SetBinding(Label.TextProperty, "CommentsNum");
-				commentsLabelb.SetBinding(Label.TextColorProperty, "CommentsNumColor");
+				commentsNumLabel.SetBinding(Label.TextProperty, "CommentsNum");
+				commentsNumLabel.SetBinding(Label.TextColorProperty, "CommentsNumColor");
 
 				commentArea.Children.Add(commentsImage);
-				commentArea.Children.Add(commentsLabelb, 1, 0);
+				commentArea.Children.Add(commentsNumLabel, 1, 0);
 				// The comment count has no tap command, so tapping it falls through to the row's
 				// NavigateItem.
 				socialArea.Children.Add(commentArea);
