@@ -70,7 +70,7 @@ namespace Bravatec.Xamarin.Forms
                     {
                         // RequestMessage holds the request that was actually sent after any
                         // redirects, so its address is the final one.
-                        truePath = (resp.RequestMessage).RequestUri.AbsoluteUri;
+                        truePath = resp.RequestMessage.RequestUri.AbsoluteUri;
                         resp.Dispose();
                     }
                     else
@@ -96,8 +96,6 @@ namespace Bravatec.Xamarin.Forms
         /// </summary>
         public static DateTime? GetHpccDateTime(string Input)
         {
-            DateTime? D_Output = new DateTime?();
-
             if (!String.IsNullOrWhiteSpace(Input))
             {
                 // The length test uses the trimmed text but the substrings do not, so leading
@@ -113,7 +111,7 @@ namespace Bravatec.Xamarin.Forms
             }
 
             // Empty, whitespace-only or other lengths give null.
-            return D_Output;
+            return null;
         }
 
 
