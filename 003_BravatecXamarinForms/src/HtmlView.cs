@@ -175,18 +175,18 @@ namespace Bravatec.Xamarin.Forms
         {
             // Null text is stored as an empty string, so GenerateView does not return early and a
             // web view is always built.
-            this.Text = text != null ? text : string.Empty;
-            this._TextColor = textColor != null ? textColor.GetValueOrDefault() : Color.Black;
+            this.Text = text ?? string.Empty;
+            this._TextColor = textColor ?? Color.Black;
             this._FontFamily = fontFamily;
             // With no font size given, it takes the default size of a freshly made Label.
-            this._FontSize = fontSize != null ? fontSize.GetValueOrDefault() : new Label().FontSize;
-            this.BackgroundColor = backgroundColor != null ? backgroundColor.GetValueOrDefault() : Color.White;
-            this._HorizontalTextAlignment = horizonalAlign != null ? horizonalAlign.GetValueOrDefault() : TextAlignment.Start;
-            this._VerticalTextAlignment = verticalAlign != null ? verticalAlign.GetValueOrDefault() : TextAlignment.Start;
-            this._FontAttributes = fontAttributes != null ? fontAttributes.GetValueOrDefault() : FontAttributes.None;
+            this._FontSize = fontSize ?? new Label().FontSize;
+            this.BackgroundColor = backgroundColor ?? Color.White;
+            this._HorizontalTextAlignment = horizonalAlign ?? TextAlignment.Start;
+            this._VerticalTextAlignment = verticalAlign ?? TextAlignment.Start;
+            this._FontAttributes = fontAttributes ?? FontAttributes.None;
             // Text colour, font, size, horizontal alignment and font attributes reach the HTML as
             // the body style; vertical alignment and line break settings are stored but not applied.
-            this._LineBreakMode = lineBreakMode != null ? lineBreakMode.GetValueOrDefault() : LineBreakMode.NoWrap;
+            this._LineBreakMode = lineBreakMode ?? LineBreakMode.NoWrap;
 
             this.GenerateView(true);
         }
