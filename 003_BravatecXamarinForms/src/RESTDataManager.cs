@@ -56,10 +56,10 @@ namespace Bravatec.Xamarin.Forms
 				ApiAccessToken = apiAccessToken;
 				ApiAccessTokenKey = apiAccessTokenKey;
 
-				SetHeaders ();
+				EnsureClient ();
 			}
 
-			void SetHeaders ()
+			void EnsureClient ()
 			{
 				if (client == null) {
 					// Response buffer is capped at 25,600,000 bytes; larger bodies fail the
@@ -112,7 +112,7 @@ namespace Bravatec.Xamarin.Forms
 				RESTCallType callType = RESTCallType.Post,
 				HttpContent content = null) 
 			{
-				SetHeaders ();
+				EnsureClient ();
 
 				// The token is added only when both the token and its key are set. The separator
 				// depends on whether the call already has a query: "a?x=1" gives
@@ -149,7 +149,7 @@ namespace Bravatec.Xamarin.Forms
 				T defaultOne = default(T)) 
 			{
 				try { 
-					SetHeaders ();
+					EnsureClient ();
 
 					if (json == null) {
 
