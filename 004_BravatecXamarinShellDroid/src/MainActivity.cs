@@ -440,11 +440,11 @@ namespace Bravatec.Xamarin.Shell.Droid
                         // of 4 and decodes at 1000x750.
                         options.InSampleSize = BRAVATECActivity.calculateInSampleSize(options, 500, 500);
                         options.InJustDecodeBounds = false;
-                        Bitmap bitmap_ = BitmapFactory.DecodeFile(picturesPath, options);
+                        Bitmap bitmap = BitmapFactory.DecodeFile(picturesPath, options);
 
                         // A failed decode shows a blocking dialog and leaves the picker
                         // unnotified.
-                        if (bitmap_ == null)
+                        if (bitmap == null)
                         {
                             //display
                             this.RunOnUiThread(() =>
@@ -464,7 +464,7 @@ namespace Bravatec.Xamarin.Shell.Droid
                         }
 
                         ExifInterface exifInterface = new ExifInterface(picturesPath);
-                        Matrix matrix2 = new Matrix();
+                        Matrix matrix = new Matrix();
                         // A missing tag reads as 0, which is Undefined, and stays unrotated.
                         // Rotate90 and other unlisted values reach the default case, which rotates
                         // by 90. Flip and transpose values are left unrotated.
@@ -474,10 +474,10 @@ namespace Bravatec.Xamarin.Shell.Droid
                             case Android.Media.Orientation.Undefined:
                                 break;
                             case Android.Media.Orientation.Rotate180:
-                                matrix2.PreRotate(180);
+                                matrix.PreRotate(180);
                                 break;
                             case Android.Media.Orientation.Rotate270:
-                                matrix2.PreRotate(270);
+                                matrix.PreRotate(270);
                                 break;
                             case Android.Media.Orientation.Normal:
                             case Android.Media.Orientation.FlipHorizontal:
@@ -486,25 +486,25 @@ namespace Bravatec.Xamarin.Shell.Droid
                             case Android.Media.Orientation.Transverse:
                                 break;
                             default:
-                                matrix2.PreRotate(90);
+                                matrix.PreRotate(90);
                                 break;
                         }
                         MemoryStream memoryStream = new MemoryStream();
                         //highly compressing the file size
-                        if (bitmap_.Height > 700)
+                        if (bitmap.Height > 700)
                         {
-                            double scale = 700.0 / Convert.ToDouble(bitmap_.Height);
-                            Bitmap decoded = bitmap_;
-                            bitmap_ = Bitmap.CreateScaledBitmap(bitmap_, Convert.ToInt32(Convert.ToDouble(bitmap_.Width) * scale),
-                                                                         Convert.ToInt32(Convert.ToDouble(bitmap_.Height) * scale), false);
+                            double scale = 700.0 / Convert.ToDouble(bitmap.Height);
+                            Bitmap decoded = bitmap;
+                            bitmap = Bitmap.CreateScaledBitmap(bitmap, Convert.ToInt32(Convert.ToDouble(bitmap.Width) * scale),
+                                                                         Convert.ToInt32(Convert.ToDouble(bitmap.Height) * scale), false);
                             decoded.Recycle();
                         }
                         // Rotation is applied after scaling. At quality 100, the size reduction
                         // comes only from sampling and scaling.
-                        Bitmap rotated = Bitmap.CreateBitmap(bitmap_, 0, 0, bitmap_.Width, bitmap_.Height, matrix2, false);
+                        Bitmap rotated = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
                         rotated.Compress(Bitmap.CompressFormat.Jpeg, 100/*can be 0-100*/, memoryStream);
                         rotated.Recycle();
-                        bitmap_.Recycle();
+                        bitmap.Recycle();
                         this.MediaPickerNonVideo.ImageBytes = memoryStream.ToArray();
                         this.MediaPickerNonVideo.FileExtension = ".jpg";
                         this.MediaPickerNonVideo.OnItemSelected(EventArgs.Empty);
@@ -519,26 +519,26 @@ namespace Bravatec.Xamarin.Shell.Droid
                         if (cursor != null && cursor.MoveToNext())
                         {
                             int dataColumnIndex = cursor.GetColumnIndex("_data");
-                            string uri2 = null;
+                            string videoPath = null;
                             if (dataColumnIndex != -1)
                             {
-                                uri2 = cursor.GetString(dataColumnIndex);
+                                videoPath = cursor.GetString(dataColumnIndex);
                             }
                             cursor.Close();
-                            if (string.IsNullOrWhiteSpace(uri2))
+                            if (string.IsNullOrWhiteSpace(videoPath))
                                 return;
-                            using (System.IO.Stream imageBytes1 = this.ContentResolver.OpenInputStream(Android.Net.Uri.Parse("file://" + uri2)))
+                            using (System.IO.Stream videoStream = this.ContentResolver.OpenInputStream(Android.Net.Uri.Parse("file://" + videoPath)))
                             {
                                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
                                 {
                                     // The whole video is held in memory before it is handed to the
                                     // picker.
-                                    imageBytes1.CopyTo(ms);
+                                    videoStream.CopyTo(ms);
 
                                     // The extension includes the dot, for example ".3gp". ".mp4"
                                     // is used only when the path has no dot.
-                                    if (uri2.Contains("."))
-                                        this.MediaPickerVideo.FileExtension = uri2.Substring(uri2.LastIndexOf("."));
+                                    if (videoPath.Contains("."))
+                                        this.MediaPickerVideo.FileExtension = videoPath.Substring(videoPath.LastIndexOf("."));
                                     else
                                         this.MediaPickerVideo.FileExtension = ".mp4";
 
