@@ -559,7 +559,7 @@ namespace Bravatec.Xamarin.Shell.Droid
         /// </summary>
         string GetPathToImage(Android.Net.Uri uri)
         {
-            string doc = null;
+            string path = null;
             string[] proj = { MediaStore.Images.Media.InterfaceConsts.Data };
             using (var cursor = this.ManagedQuery(uri, proj, null, null, null))
             {
@@ -567,10 +567,10 @@ namespace Bravatec.Xamarin.Shell.Droid
                 {
                     var columnIndex = cursor.GetColumnIndexOrThrow(MediaStore.Images.Media.InterfaceConsts.Data);
                     cursor.MoveToFirst();
-                    doc = cursor.GetString(columnIndex);
+                    path = cursor.GetString(columnIndex);
                 }
             }
-            return doc;
+            return path;
         }
 
         /// <summary>
