@@ -511,9 +511,8 @@ namespace Bravatec.Xamarin.Shell.Droid
                     }
                     else if (this.MediaPickerVideo != null)
                     {
-                        Android.Database.ICursor cursor = null;
                         Android.Net.Uri uri = Android.Net.Uri.Parse(data.Data.ToString());
-                        cursor = this.ContentResolver.Query(uri, null, null, null, null);
+                        Android.Database.ICursor cursor = this.ContentResolver.Query(uri, null, null, null, null);
                         // Only the first row is read. Without a "_data" path, the method returns
                         // without notifying the picker.
                         if (cursor != null && cursor.MoveToNext())
