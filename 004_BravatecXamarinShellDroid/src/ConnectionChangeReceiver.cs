@@ -27,7 +27,7 @@ namespace Bravatec.Xamarin.Shell.Droid
         /// Gets the data manager to use. 
         /// </summary>
         /// <value>The data manager.</value>
-        DataManager _dataManager => (DataManager)Forms.Menu.Menu.DataManager;
+        DataManager _dataManager => Forms.Menu.Menu.DataManager;
 
         //-----------------------
         //-- Methods

@@ -22,7 +22,7 @@ namespace Bravatec.Xamarin.Shell.Droid
 
             // Before a data manager exists, default Options supply the colours.
             var options = Forms.Menu.Menu.DataManager != null
-                            ? (Options)Forms.Menu.Menu.DataManager.Options
+                            ? Forms.Menu.Menu.DataManager.Options
                             : new Options();
 
             // Forced options override the element's colours without changing the element.

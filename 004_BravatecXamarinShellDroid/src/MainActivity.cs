@@ -72,12 +72,12 @@ namespace Bravatec.Xamarin.Shell.Droid
         }
 
         /// <summary>
-        /// Returns null when the data manager or its options cannot be read or cast to Options.
+        /// Returns null when the data manager or its options cannot be read.
         /// </summary>
         public static Options ClassOptions()
         {
             try{
-                return (Options)Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options;
+                return Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options;
             }catch{
                 return null;
             }
@@ -98,7 +98,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             
             // Falls back to a default Options when no data manager exists, so the styling below
             // still runs.
-            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? (Options)Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
+            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
             // With ForceInputOptions, the configured colours override any set on the element.
             // Otherwise they fill only colours left at Color.Default.
             if (o.ForceInputOptions)
@@ -140,7 +140,7 @@ namespace Bravatec.Xamarin.Shell.Droid
                 return;
             // Entry text is always centred vertically, whatever the colour mode.
             this.Control.Gravity = GravityFlags.CenterVertical;
-            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? (Options)Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
+            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
             if (o.ForceInputOptions)
             {
                 this.Control.SetBackgroundColor(o.InputBackgroundColor.ToAndroid());
@@ -259,7 +259,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             if (this.Element == null || this.Control == null)
                 return;
 
-            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? (Options)Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
+            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
             if (o.ForceInputOptions)
             {
                 this.Control.SetBackgroundColor(o.InputBackgroundColor.ToAndroid());
@@ -297,7 +297,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             if (picker == null)
                 return;
 
-            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? (Options)Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
+            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
             if (o.ForceInputOptions)
             {
                 this.Control.SetBackgroundColor(o.InputBackgroundColor.ToAndroid());
@@ -332,7 +332,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             base.OnElementChanged(e);
             if (this.Element == null || this.Control == null)
                 return;
-            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? (Options)Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
+            Options o = Bravatec.Xamarin.Forms.Menu.Menu.DataManager != null ? Bravatec.Xamarin.Forms.Menu.Menu.DataManager.Options : new Options();
             if (o.ForceInputOptions)
             {
                 this.Control.SetBackgroundColor(o.InputBackgroundColor.ToAndroid());
