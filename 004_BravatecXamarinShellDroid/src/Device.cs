@@ -29,8 +29,7 @@ namespace Bravatec.Xamarin.Shell.Droid
         /// </summary>
         int ConvertPixelsToDp(float pixelValue)
         {
-            var dp = (int)((pixelValue) / Resources.System.DisplayMetrics.Density);
-            return dp;
+            return (int)(pixelValue / Resources.System.DisplayMetrics.Density);
         }
 
         public int? GetNotificationBadgeCount()
