@@ -180,8 +180,7 @@ namespace Bravatec.Xamarin.Shell.Droid
 
             // These settings and the client are applied on every element change, before the null
             // check on the new element.
-            Android.Webkit.WebSettings wvSettings = base.Control.Settings;
-            wvSettings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
+            base.Control.Settings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
             // The element is cast directly to MyWebViewFullScreen for the client.
             base.Control.SetWebViewClient(new Client((Bravatec.Xamarin.Forms.MyWebViewFullScreen)this.Element));
             base.Control.Settings.DisplayZoomControls = true;

@@ -20,8 +20,7 @@ namespace Bravatec.Xamarin.Shell.Droid
             {
                 return;
             }
-            Android.Webkit.WebSettings wvSettings = base.Control.Settings;
-            wvSettings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
+            base.Control.Settings.SetRenderPriority(Android.Webkit.WebSettings.RenderPriority.High);
             // The page's OpenLinksInNewTab value is passed once, at attach time. Later changes to
             // it do not reach the client.
             base.Control.SetWebViewClient(new MyWebViewClient(((Bravatec.Xamarin.Forms.MyWebView)e.NewElement).OpenLinksInNewTab));
