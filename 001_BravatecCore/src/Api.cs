@@ -155,11 +155,11 @@ namespace Bravatec.Core
             }
 
             // Any CallType not listed here, POST included, falls through to PostAsync.
-            var response = callType == CallType.GET ? await _client.GetAsync($"{combinedApiMethod}") :
-                callType == CallType.DELETE ? await _client.DeleteAsync($"{combinedApiMethod}", content) :
-                callType == CallType.PUT ? await _client.PutAsync($"{combinedApiMethod}", content) :
-                callType == CallType.PATCH ? await _client.PatchAsync($"{combinedApiMethod}", content) :
-                await _client.PostAsync($"{combinedApiMethod}", content);
+            var response = callType == CallType.GET ? await _client.GetAsync(combinedApiMethod) :
+                callType == CallType.DELETE ? await _client.DeleteAsync(combinedApiMethod, content) :
+                callType == CallType.PUT ? await _client.PutAsync(combinedApiMethod, content) :
+                callType == CallType.PATCH ? await _client.PatchAsync(combinedApiMethod, content) :
+                await _client.PostAsync(combinedApiMethod, content);
 
             string response_content = await response?.Content?.ReadAsStringAsync();
 
@@ -258,7 +258,7 @@ namespace Bravatec.Core
                 { new ByteArrayContent(file_bytes, 0, file_bytes.Length), name, filename }
             };
 
-            var response = await _client.PostAsync($"{apiMethodURL}", content);
+            var response = await _client.PostAsync(apiMethodURL, content);
 
             // Unlike Call, a failed status throws HttpRequestException here, without mapping the
             // body to an exception.
@@ -319,7 +319,7 @@ namespace Bravatec.Core
                 { new ByteArrayContent(file_bytes, 0, file_bytes.Length), name, filename }
             };
 
-            var response = await _client.PostAsync($"{apiMethodURL}", content);
+            var response = await _client.PostAsync(apiMethodURL, content);
 
             response.EnsureSuccessStatusCode();
         }
